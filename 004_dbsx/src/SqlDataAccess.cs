@@ -9,7 +9,7 @@ using dbsx;
 namespace dbsx
 {
 
-    public class SqlDataAccess : IDisposable
+    public class gdba : IDisposable
     {
 
         private SqlConnection scon;
@@ -18,7 +18,7 @@ namespace dbsx
 
 
 
-        public SqlDataAccess()
+        public gdba()
         {
             Params = new List<SQLParam>();
             STRCon = ConfigurationManager.ConnectionStrings["dbConn"].ConnectionString;
@@ -660,12 +660,23 @@ namespace dbsx
         RETURN_VALUE_DATE,
         RETURN_VALUE_TIME,
         RETURN_VALUE_DATETIME,
-        RETURN_VALUE_XML_TEXT
+        RETURN_VALUE_XML_TEXT,
+        query = RETURN_VALUE_INT, INTEGER = RETURN_VALUE_INT, XExType = RETURN_VALUE_INT, PrivateNext = RETURN_VALUE_INT,
+        noquery = RETURN_VALUE_NO, None = RETURN_VALUE_NO, NONE = RETURN_VALUE_NO, RowEffected = RETURN_VALUE_NO
     }
 
     public enum SQLObjectType
     {
-        OBJ_PROCEDURE = 1
+        OBJ_PROCEDURE = 1,
+        PROC = OBJ_PROCEDURE, Record = OBJ_PROCEDURE
+    }
+
+    /// <summary>
+    /// Passed where ExcQuery takes SQLVCharLen; NON_QUERY keeps its default.
+    /// </summary>
+    public static class SQLExcType
+    {
+        public const short NON_QUERY = 1;
     }
 
 }

@@ -1,0 +1,57 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+
+namespace Backend.Tests
+{
+    static class Support
+    {
+        public static readonly string Root = FindRoot();
+
+        static string FindRoot()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "Backend.sln")))
+                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+            return dir;
+        }
+
+        public static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        public static string TempDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "backend-tests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>Starts a program and waits until it listens on the port.</summary>
+        public static Process Start(string file, string arguments, int port)
+        {
+            var process = Process.Start(new ProcessStartInfo(file, arguments) { UseShellExecute = false, WorkingDirectory = Root });
+            for (int i = 0; i < 100; i++)
+            {
+                try
+                {
+                    using (new TcpClient("127.0.0.1", port)) return process;
+                }
+                catch (SocketException)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+            process.Kill();
+            throw new TimeoutException(file + " " + arguments + " did not listen on " + port);
+        }
+    }
+}
