@@ -19,7 +19,8 @@ CREATE TABLE gxDosyaEkleri (
     gxEvrakID integer NOT NULL REFERENCES gxEvrak,
     rc_type smallint NOT NULL DEFAULT 1,
     name text NOT NULL,
-    path text NOT NULL
+    path text NOT NULL,
+    indexed boolean NOT NULL DEFAULT false
 );
 
 -- Mail and SMS settings: one row a mailbox / SMS account, cnfvers raised on every change
@@ -334,4 +335,21 @@ $$;
 
 CREATE FUNCTION ues_xfilesdetailRetryCount(signFileName text) RETURNS void LANGUAGE sql AS $$
     UPDATE xfilesdetail SET RetryCount = RetryCount + 1 WHERE xfilesdetail.signFileName = $1
+$$;
+
+-- Document index: the words of each file, written by the indexer
+CREATE TABLE IndexKelime (
+    DosyaID integer NOT NULL REFERENCES gxDosyaEkleri,
+    Kelime text NOT NULL
+);
+
+CREATE FUNCTION sIndexBekleyenDosyalar() RETURNS TABLE (id integer, path text) LANGUAGE sql AS $$
+    SELECT f.id, f.path FROM gxDosyaEkleri f WHERE NOT f.indexed ORDER BY f.id
+$$;
+
+-- Kelimeler: the file's words, one a line (empty: none).
+CREATE FUNCTION iIndexKelimeler(DosyaID integer, Kelimeler text) RETURNS void LANGUAGE sql AS $$
+    DELETE FROM IndexKelime WHERE IndexKelime.DosyaID = $1;
+    INSERT INTO IndexKelime (DosyaID, Kelime) SELECT $1, w FROM unnest(string_to_array(nullif($2, ''), E'\n')) AS w;
+    UPDATE gxDosyaEkleri SET indexed = true WHERE id = $1;
 $$;
