@@ -7,12 +7,21 @@ using Xunit;
 
 namespace Backend.Tests
 {
+    /// <summary>Tests that change the stand-in's database run one after another.</summary>
+    [CollectionDefinition("Database")]
+    public class DatabaseCollection { }
+
     /// <summary>dbsx's jobs through the SQL Server stand-in (scripts/start-sql).</summary>
+    [Collection("Database")]
     public class DbsxTests
     {
-        public static string Psql(string sql)
+        /// <summary>Runs SQL on the stand-in's database; values go in as psql variables (:'name').</summary>
+        public static string Psql(string sql, params string[] variables)
         {
-            var psql = Process.Start(new ProcessStartInfo("psql", "-q -tA -v ON_ERROR_STOP=1 -h 127.0.0.1 -p 55432 -U postgres -d edys")
+            string args = "";
+            for (int i = 0; i + 1 < variables.Length; i += 2)
+                args += " -v " + variables[i] + "=\"" + variables[i + 1].Replace("\"", "\\\"") + "\"";
+            var psql = Process.Start(new ProcessStartInfo("psql", "-q -tA -v ON_ERROR_STOP=1 -h 127.0.0.1 -p 55432 -U postgres -d edys" + args)
             { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false });
             psql.StandardInput.Write(sql);
             psql.StandardInput.Close();
