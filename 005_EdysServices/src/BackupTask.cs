@@ -326,20 +326,21 @@ namespace EdysServices
             });
 
 
-            // Each recursive call overwrites the caller's totals with its own folder's counts
-            // rather than adding to them. After recursion, filesCount and filesSize show only the
-            // last subfolder that was processed.
-            filesCount = filesCountx;
-            filesSize = filesSizex;
+            // Each folder adds its own counts to the caller's totals, so after the recursion they
+            // cover the whole tree.
+            filesCount += filesCountx;
+            filesSize += filesSizex;
 
             //klasör içindeki alt klasörler yedekeniyor
             foreach (DirectoryInfo subDirectory in dirInfo.GetDirectories())
             {
                 // The temp, second temp and log folders are skipped, so that they are not copied
-                // when they sit inside the backup source. The comparison ignores case.
-                if (subDirectory.FullName.ToLower() != EdysService.TmpDir.FullName.ToLower()
-                    && subDirectory.FullName.ToLower() != EdysService.TmpDir2.FullName.ToLower()
-                    && subDirectory.FullName.ToLower() != EdysService.ExcDir.FullName.ToLower()                          
+                // when they sit inside the backup source. The comparison ignores case and the
+                // trailing separator the folder settings end with.
+                string subDirectoryName = subDirectory.FullName.TrimEnd('/', '\\').ToLower();
+                if (subDirectoryName != EdysService.TmpDir.FullName.TrimEnd('/', '\\').ToLower()
+                    && subDirectoryName != EdysService.TmpDir2.FullName.TrimEnd('/', '\\').ToLower()
+                    && subDirectoryName != EdysService.ExcDir.FullName.TrimEnd('/', '\\').ToLower()                          
                     )
                 {
                     startFilesBackup(subDirectory, BackupThreadCount, BackupControlHash, FolderName + "/" + subDirectory.Name, ref filesCount, ref filesSize, exc, isFTP);
@@ -525,9 +526,9 @@ namespace EdysServices
                                 }
 
 
-                                // The zip is never saved inside this block. Both the upload and
-                                // the temp file cleanup happen while the archive has only been
-                                // queued.
+                                // The archive is written here, before the upload and before the
+                                // temp files it reads are deleted.
+                                zip.Save();
                                 if (isFTPAddress)
                                 {
                                     if (!FtpDirectoryExists(destPath))
@@ -569,9 +570,7 @@ namespace EdysServices
                                 }
 
                                
-                                // The temp .bak is deleted before the using block disposes the
-                                // zip. The archive therefore cannot include the queued database
-                                // file.
+                                // The archive is saved by now, so the temp .bak can go.
                                 if (File.Exists(BackupDBVirtualAddress))
                                 {
                                     File.Delete(BackupDBVirtualAddress);

@@ -193,6 +193,12 @@ namespace EdysServices
                     }
                 }
             }
+            // The tasks run on threads of their own: they end with the supervisor, so that a
+            // restart does not start every backup twice.
+            edysBackup.Join(10000);
+            foreach (BackupTask task in backupTasks.Values)
+                task.stop();
+            backupTasks.Clear();
         }
 
         public bool isAlive()
