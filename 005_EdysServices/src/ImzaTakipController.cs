@@ -205,14 +205,15 @@ namespace EdysServices
                 // comparison is the one that matches.
                 if (proc.ProcessName.ToLower() == "java.exe" || proc.ProcessName.ToLower() == "java")
                 {
-                    string wmiQuery = string.Format("select CommandLine from Win32_Process where Name='java.exe'");
+                    string wmiQuery = string.Format("select CommandLine, ProcessId from Win32_Process where Name='java.exe'");
                     ManagementObjectCollection retObjectCollection = new ManagementObjectSearcher(wmiQuery).Get();
                     foreach (ManagementObject retObject in retObjectCollection)
                     {
                         // IndexOf > 1 requires the jar name to appear after the first two
                         // characters of the command line, as it does after "-jar " in the launch
                         // command below.
-                        if (retObject["CommandLine"] != null)
+                        // Only the row of this process counts, so other java programs are left alone.
+                        if (retObject["CommandLine"] != null && Convert.ToInt32(retObject["ProcessId"]) == proc.Id)
                             if (retObject["CommandLine"].ToString().IndexOf(EdysService.ImzaTakipFile) > 1)
                                 proc.Kill();
                     }
@@ -227,7 +228,7 @@ namespace EdysServices
             System.Threading.Thread.Sleep(2000);
             // The command line is not quoted, so exePath and ImzaTakipFile must not contain
             // spaces. stopJava later finds the process by this jar name.
-            System.Diagnostics.Process.Start(EdysService.javaBin, " -jar " + EdysService.exePath + "\\" + EdysService.ImzaTakipFile);
+            System.Diagnostics.Process.Start(EdysService.javaBin, " -jar " + EdysService.exePath + "/" + EdysService.ImzaTakipFile);
         }
         public bool isAlive()
         {
