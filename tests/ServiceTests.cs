@@ -88,8 +88,16 @@ namespace Backend.Tests
             string lockFile = Path.Combine(Dir, "lock");
             if (!File.Exists(lockFile)) return;
             var service = Process.GetProcessById(int.Parse(File.ReadAllText(lockFile).Trim()));
-            service.Kill();
-            service.WaitForExit(10000);
+            Process.Start("kill", service.Id.ToString()).WaitForExit();
+            if (!service.WaitForExit(15000)) service.Kill();
+            // helpers the service started from its folder (java -jar Dir/...) end with it
+            foreach (string dir in Directory.GetDirectories("/proc"))
+                try
+                {
+                    if (int.TryParse(Path.GetFileName(dir), out int pid) && File.ReadAllText(dir + "/cmdline").Contains(Dir + "/"))
+                        Process.GetProcessById(pid).Kill();
+                }
+                catch (Exception e) when (e is IOException || e is ArgumentException || e is InvalidOperationException) { }
         }
     }
 
