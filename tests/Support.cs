@@ -19,13 +19,23 @@ namespace Backend.Tests
             return dir;
         }
 
-        public static int FreePort()
+        static readonly Random random = new Random();
+
+        /// <summary>A free port; settings stored as smallint (a mail server's port) need one below 32768.</summary>
+        public static int FreePort(bool small = false)
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
+            while (true)
+            {
+                var listener = new TcpListener(IPAddress.Loopback, small ? random.Next(20000, 32000) : 0);
+                try
+                {
+                    listener.Start();
+                    int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+                    listener.Stop();
+                    return port;
+                }
+                catch (SocketException) { }
+            }
         }
 
         public static string TempDir()

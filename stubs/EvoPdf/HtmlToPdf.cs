@@ -1,6 +1,6 @@
 // Stand-in for the EvoPdf HTML-to-PDF library, which can't be had here: only the members the
-// service uses. The conversion is handed on to the wkhtmltopdf program (margins in points, load
-// errors ignored, a time limit). No licence key is valid in this stand-in, so every PDF it makes
+// service uses. The conversion is handed on to the wkhtmltopdf program (margins in points, given
+// to it in mm; load errors ignored; a time limit). No licence key is valid in this stand-in, so every PDF it makes
 // is an unlicensed copy and says so on each page.
 using System;
 using System.Diagnostics;
@@ -57,7 +57,7 @@ namespace EvoPdf.HtmlToPdf
                     html = reader.ReadToEnd();
                 File.WriteAllText(work + ".html", UnlicensedNotice + html, Encoding.UTF8);
 
-                Func<float, string> pt = v => v.ToString(CultureInfo.InvariantCulture) + "pt";
+                Func<float, string> pt = v => (v * 25.4f / 72f).ToString("0.##", CultureInfo.InvariantCulture) + "mm";
                 ProcessStartInfo info = new ProcessStartInfo("wkhtmltopdf",
                     "--quiet --encoding utf-8 --load-error-handling ignore --load-media-error-handling ignore" +
                     " -T " + pt(PdfDocumentOptions.TopMargin) + " -B " + pt(PdfDocumentOptions.BottomMargin) +
