@@ -25,8 +25,11 @@ namespace Backend.Tests
         public ServiceHost()
         {
             Data = Path.Combine(Dir, "data") + "/";
-            foreach (string file in Directory.GetFiles(Path.Combine(Support.Root, "005_EdysServices/bin/Debug/net48")))
+            string bin = Path.Combine(Support.Root, "005_EdysServices/bin/Debug/net48");
+            foreach (string file in Directory.GetFiles(bin))
                 File.Copy(file, Path.Combine(Dir, Path.GetFileName(file)));
+            foreach (string folder in Directory.GetDirectories(bin))
+                Process.Start("ln", "-s " + folder + " " + Path.Combine(Dir, Path.GetFileName(folder))).WaitForExit();
             config = File.ReadAllText(Path.Combine(Dir, "EdysServices.exe.config"));
             config = config.Replace("/tmp/backend-run/edys/", Data);
             foreach (Match folder in Regex.Matches(config, "value=\"(" + Regex.Escape(Data) + "[^\"]*/)\""))
@@ -44,6 +47,14 @@ namespace Backend.Tests
         public ServiceHost Set(string key, string value)
         {
             config = Regex.Replace(config, "key=\"" + key + "\" value=\"[^\"]*\"", "key=\"" + key + "\" value=\"" + value + "\"");
+            File.WriteAllText(Path.Combine(Dir, "EdysServices.exe.config"), config);
+            return this;
+        }
+
+        /// <summary>Points the web service client at the document server stand-in on port.</summary>
+        public ServiceHost DocumentServer(int port)
+        {
+            config = config.Replace("http://127.0.0.1:8095/", "http://127.0.0.1:" + port + "/");
             File.WriteAllText(Path.Combine(Dir, "EdysServices.exe.config"), config);
             return this;
         }

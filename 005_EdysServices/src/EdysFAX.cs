@@ -30,10 +30,10 @@ namespace EdysServices
         }
 
         /// <summary>
-        /// Folder of OCR language data, found relative to the entry assembly, so it follows where
-        /// the service is installed.
+        /// Folder whose tessdata holds the OCR language data: the service's own folder, where
+        /// OnStart checks for it.
         /// </summary>
-        private static string LangAddress = Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location) + "/Lang/";
+        private static string LangAddress = EdysService.exePath + "/";
 
         public EdysFax()
         {
@@ -120,9 +120,10 @@ namespace EdysServices
 
                                     // Non-square pixels are fixed by scaling the width, for
                                     // example 204x98 dpi gives a ratio of about 0.48, so a
-                                    // 1728-pixel-wide fax becomes about 830 pixels wide. After
-                                    // this, Image is the resized single-frame bitmap, so later
-                                    // pages can no longer be selected from the original.
+                                    // 1728-pixel-wide fax becomes about 830 pixels wide. The
+                                    // page is resized into a bitmap of its own, so the later
+                                    // pages can still be selected from the original.
+                                    Bitmap page = Image;
                                     if (Image.HorizontalResolution != Image.VerticalResolution)
                                     {
                                         double ratio = Image.VerticalResolution / Image.HorizontalResolution;
@@ -133,14 +134,14 @@ namespace EdysServices
                                             g.DrawImage(Image, new Rectangle(0, 0, resized.Width, resized.Height),
                                                    0, 0, Image.Width, Image.Height, GraphicsUnit.Pixel);
                                         }
-                                        Bitmap getir = Image;
-                                        Image = resized;
-                                        getir.Dispose();
+                                        page = resized;
                                     }
                                     string hatamsg = "";
                                     PdfPage curPdfPage = pdf.AddPage();
 
-                                    Tesseract.ImageToPDFXPage(Image, LangAddress, EdysService.OcrLang, EdysService.Deskew, ref hatamsg, ref curPdfPage);
+                                    Tesseract.ImageToPDFXPage(page, LangAddress, EdysService.OcrLang, EdysService.Deskew, ref hatamsg, ref curPdfPage);
+                                    if (page != Image)
+                                        page.Dispose();
                                 }
 
                                 using (MemoryStream imageStrm = new MemoryStream())

@@ -30,7 +30,7 @@ namespace Datakent
             {
                 File.WriteAllBytes(work + ".png", ImageHelper.ToPng(image));
                 ProcessStartInfo info = new ProcessStartInfo("tesseract",
-                    "\"" + work + ".png\" \"" + work + "\" --tessdata-dir \"" + Path.Combine(langPath, "tessdata") + "\" --dpi " + (int)Math.Round(image.VerticalResolution) + " -l " + lang + " pdf")
+                    "\"" + work + ".png\" \"" + work + "\" --tessdata-dir \"" + Path.Combine(langPath, "tessdata") + "\"" + (image.VerticalResolution > 0 ? " --dpi " + (int)Math.Round(image.VerticalResolution) : "") + " -l " + lang + " pdf")
                 {
                     UseShellExecute = false,
                     RedirectStandardError = true

@@ -353,3 +353,16 @@ CREATE FUNCTION iIndexKelimeler(DosyaID integer, Kelimeler text) RETURNS void LA
     INSERT INTO IndexKelime (DosyaID, Kelime) SELECT $1, w FROM unnest(string_to_array(nullif($2, ''), E'\n')) AS w;
     UPDATE gxDosyaEkleri SET indexed = true WHERE id = $1;
 $$;
+
+-- Faxes received by the document server stand-in
+CREATE TABLE FaxGelen (
+    id serial PRIMARY KEY,
+    flName text NOT NULL,
+    path text NOT NULL,
+    size integer NOT NULL,
+    received timestamp NOT NULL DEFAULT now()
+);
+
+CREATE FUNCTION iFaxGelen(flName text, path text, size integer) RETURNS integer LANGUAGE sql AS $$
+    INSERT INTO FaxGelen (flName, path, size) VALUES ($1, $2, $3) RETURNING id
+$$;
