@@ -16,9 +16,11 @@ namespace Backend.Tests
         public readonly string Dir = Support.TempDir();
         public readonly int Pop3 = Support.FreePort(), Smtp = Support.FreePort(true);
 
+        readonly Process script;
+
         public MailServers()
         {
-            Process.Start(new ProcessStartInfo("bash", $"scripts/mail-servers {Dir} {Pop3} {Smtp} edys edys123") { UseShellExecute = false, WorkingDirectory = Support.Root }).WaitForExit();
+            script = Support.Start("bash", $"scripts/mail-servers {Dir} {Pop3} {Smtp} edys edys123", Smtp);
         }
 
         public string Inbox => Dir + "/pop3/edys/Maildir/";
@@ -34,6 +36,7 @@ namespace Backend.Tests
         public void Dispose()
         {
             Process.Start("bash", $"{Support.Root}/scripts/mail-servers --stop {Dir}").WaitForExit();
+            script.WaitForExit(10000);
         }
     }
 

@@ -21,6 +21,7 @@ namespace Backend.Tests
         public readonly int Port = Support.FreePort();
         public readonly string Data;
         string config;
+        Process service;
 
         public ServiceHost()
         {
@@ -61,9 +62,9 @@ namespace Backend.Tests
 
         public ServiceHost Start()
         {
-            var start = new ProcessStartInfo("mono-service", $"-l:{Dir}/lock -d:{Dir} {Dir}/EdysServices.exe") { UseShellExecute = false };
+            var start = new ProcessStartInfo("mono-service", $"--no-daemon -l:{Dir}/lock -d:{Dir} {Dir}/EdysServices.exe") { UseShellExecute = false };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            Process.Start(start).WaitForExit();
+            service = Process.Start(start);
             for (int i = 0; i < 100 && !Listening(); i++) Thread.Sleep(100);
             Assert.True(Listening(), "the service did not open its control port");
             return this;
@@ -96,9 +97,7 @@ namespace Backend.Tests
 
         public void Dispose()
         {
-            string lockFile = Path.Combine(Dir, "lock");
-            if (!File.Exists(lockFile)) return;
-            var service = Process.GetProcessById(int.Parse(File.ReadAllText(lockFile).Trim()));
+            if (service == null) return;
             Process.Start("kill", service.Id.ToString()).WaitForExit();
             if (!service.WaitForExit(15000)) service.Kill();
             // helpers the service started from its folder (java -jar Dir/...) end with it

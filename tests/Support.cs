@@ -46,10 +46,12 @@ namespace Backend.Tests
         }
 
         /// <summary>Starts a program and waits until it listens on the port.</summary>
-        public static Process Start(string file, string arguments, int port)
+        public static Process Start(string file, string arguments, int port, int seconds = 10, Action<ProcessStartInfo> prepare = null)
         {
-            var process = Process.Start(new ProcessStartInfo(file, arguments) { UseShellExecute = false, WorkingDirectory = Root });
-            for (int i = 0; i < 100; i++)
+            var start = new ProcessStartInfo(file, arguments) { UseShellExecute = false, WorkingDirectory = Root };
+            prepare?.Invoke(start);
+            var process = Process.Start(start);
+            for (int i = 0; i < seconds * 10; i++)
             {
                 try
                 {

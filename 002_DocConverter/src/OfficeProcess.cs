@@ -49,10 +49,33 @@ namespace DocConverter
         /// Returns an empty string when the Windows call fails, for example when the path does not
         /// exist; names longer than 256 characters are not handled.
         /// </summary>
+        /// <summary>
+        /// A process that ends while the process list is read has no name any more (reading it
+        /// throws); it is no office to kill.
+        /// </summary>
+        public static bool IsOffice(Process process)
+        {
+            try
+            {
+                return process.ProcessName.ToLower() == "soffice";
+            }
+            catch (InvalidOperationException)
+            {
+                return false;
+            }
+        }
         public static string ToShortPathName(string longName)
         {
             StringBuilder sb = new StringBuilder(256);
-            GetShortPathName(longName, sb, 256);
+            try
+            {
+                GetShortPathName(longName, sb, 256);
+            }
+            catch (Exception e) when (e is EntryPointNotFoundException || e is DllNotFoundException)
+            {
+                // No kernel32 here (Mono on Linux): paths have no short form, so the path stays as it is.
+                return longName;
+            }
 
             return sb.ToString();
         }
@@ -439,7 +462,7 @@ namespace DocConverter
                             Process[] processList = Process.GetProcesses();
                             foreach (Process process in processList)
                             {
-                                if (process.ProcessName.ToLower() == "soffice")
+                                if (IsOffice(process))
                                 {
                                     process.Kill();
                                 }

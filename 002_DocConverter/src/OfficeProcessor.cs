@@ -54,13 +54,13 @@ namespace DocConverter
         #endregion
 
         #region "instance method"
-        public static void Instance(int ProcessCount, bool isUseMain)
+        public static OfficeProcessor Instance(int ProcessCount, bool isUseMain)
         {
             processList.Clear();
                 Process[] officeList = Process.GetProcesses();
                 for (int i = 0; i < officeList.Length; i++)
                 {
-                    if (officeList[i].ProcessName.ToLower() == "soffice")
+                    if (OfficeProcess.IsOffice(officeList[i]))
                     {
                         officeList[i].Kill();
                     }
@@ -75,6 +75,7 @@ namespace DocConverter
                 //create new thread run
                 officeProcessor = new System.Threading.Thread(run);
                 officeProcessor.Start();
+                return new OfficeProcessor();
         }
 
         private static void run()
@@ -268,7 +269,7 @@ namespace DocConverter
                 ServException.WriteLog("OfficeProccesor >> ConvertPdfFile:1 >> " + err.Message, true);
                 Console.WriteLine("err:01");
 #if DEBUG
-                Console.WriteLine("ConvertPdfFile::port=" + process.Port.ToString() + " - err: " + err.Message);
+                Console.WriteLine("ConvertPdfFile::port=" + process.port.ToString() + " - err: " + err.Message);
 #endif
                 if (err is ThreadInterruptedException)
                     throw;
@@ -285,7 +286,7 @@ namespace DocConverter
                     ServException.WriteLog("OfficeProccesor >> ConvertPdfFile:2 >> " + err.Message, true);
                     Console.WriteLine("err:02");
 #if DEBUG
-                    Console.WriteLine("ConvertPdfFile::port=" + process.Port.ToString() + " - err: " + err.Message);
+                    Console.WriteLine("ConvertPdfFile::port=" + process.port.ToString() + " - err: " + err.Message);
 #endif
                     if (err is ThreadInterruptedException)
                         throw;
@@ -376,7 +377,7 @@ namespace DocConverter
                 Console.WriteLine("err:03");
                 process.IsWorkingOffice = false;//Dat lai trang thai
 #if DEBUG
-                Console.WriteLine("ConvertTextFile::port=" + process.Port.ToString() + " - err: " + err.Message);
+                Console.WriteLine("ConvertTextFile::port=" + process.port.ToString() + " - err: " + err.Message);
 #endif
                 if (err is ThreadInterruptedException)
                     throw;
@@ -393,7 +394,7 @@ namespace DocConverter
                     ServException.WriteLog("OfficeProccesor >> ConvertTextFile:2 >> " + err.Message, true);
                     Console.WriteLine("err:04");
 #if DEBUG
-                    Console.WriteLine("ConvertTextFile::port=" + process.Port.ToString() + " - err: " + err.Message);
+                    Console.WriteLine("ConvertTextFile::port=" + process.port.ToString() + " - err: " + err.Message);
 #endif
                     if (err is ThreadInterruptedException)
                         throw;
@@ -485,7 +486,7 @@ namespace DocConverter
                 ServException.WriteLog("OfficeProccesor >> ConvertPdfFile: 3 >> " + err.Message, true);
                 Console.WriteLine("err:07");
 #if DEBUG
-                Console.WriteLine("ConvertPdfFile::port=" + process.Port.ToString() + " - err: " + err.Message);
+                Console.WriteLine("ConvertPdfFile::port=" + process.port.ToString() + " - err: " + err.Message);
 #endif
                 if (err is ThreadInterruptedException)
                     throw;
@@ -501,7 +502,7 @@ namespace DocConverter
                     ServException.WriteLog("OfficeProccesor >> ConvertPdfFile: 4 >> " + err.Message, true);
                     Console.WriteLine("err:08");
 #if DEBUG
-                    Console.WriteLine("ConvertPdfFile::port=" + process.Port.ToString() + " - err: " + err.Message);
+                    Console.WriteLine("ConvertPdfFile::port=" + process.port.ToString() + " - err: " + err.Message);
 #endif
                     if (err is ThreadInterruptedException)
                         throw;
@@ -587,7 +588,7 @@ namespace DocConverter
                 Console.WriteLine("err:11");
                 process.IsWorkingOffice = false;//Dat lai trang thai
 #if DEBUG
-                Console.WriteLine("ConvertTextFile::port=" + process.Port.ToString() + " - err: " + err.Message);
+                Console.WriteLine("ConvertTextFile::port=" + process.port.ToString() + " - err: " + err.Message);
 #endif
                 if (err is ThreadInterruptedException)
                     throw;
@@ -603,7 +604,7 @@ namespace DocConverter
                     ServException.WriteLog("OfficeProccesor >> ConvertTextFile2: " + err.Message, true);
                     Console.WriteLine("err:12");
 #if DEBUG
-                    Console.WriteLine("ConvertTextFile::port=" + process.Port.ToString() + " - err: " + err.Message);
+                    Console.WriteLine("ConvertTextFile::port=" + process.port.ToString() + " - err: " + err.Message);
 #endif
                     if (err is ThreadInterruptedException)
                         throw;

@@ -202,8 +202,12 @@ namespace EdysServices
             foreach (Process proc in procs)
             {
                 // ProcessName comes without the ".exe" extension, so in practice the "java"
-                // comparison is the one that matches.
-                if (proc.ProcessName.ToLower() == "java.exe" || proc.ProcessName.ToLower() == "java")
+                // comparison is the one that matches. A process that has ended meanwhile has no
+                // name any more (reading it throws) and is passed over.
+                string name;
+                try { name = proc.ProcessName.ToLower(); }
+                catch (InvalidOperationException) { continue; }
+                if (name == "java.exe" || name == "java")
                 {
                     string wmiQuery = string.Format("select CommandLine, ProcessId from Win32_Process where Name='java.exe'");
                     ManagementObjectCollection retObjectCollection = new ManagementObjectSearcher(wmiQuery).Get();
