@@ -119,8 +119,8 @@ namespace Excel2010edys
                 // If the export throws, the method returns quietly and the timer is never started,
                 // so nothing is sent.
                 Globals.ThisAddIn.Application.ActiveWorkbook.ExportAsFixedFormat(paramExportFormat,
-                                fileName, paramExportQuality, paramOpenAfterPublish, paramIncludeDocProps,
-                                paramFromPage, paramToPage, paramIgnorePrintAreas, oMissing);
+                                fileName, paramExportQuality, paramIncludeDocProps, paramIgnorePrintAreas,
+                                paramFromPage, paramToPage, paramOpenAfterPublish, oMissing);
             }
             catch
             {

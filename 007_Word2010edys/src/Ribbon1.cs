@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Forms;
 using System.IO;
+using Excel2010edys;
 
 namespace Word2010edys
 {
@@ -287,13 +288,13 @@ namespace Word2010edys
                         isReplaced = true;
                         isEvrakTuru = true;
                     }
-                    else if (word.Text.Equals(Word2010edys.Properties.Settings.Default.gidecegiYer))
+                    else if (word.Text.Trim().Equals(Word2010edys.Properties.Settings.Default.gidecegiYer))
                     {
                         word.Text = globalFunctions.txtRecipients;
                         isReplaced = true;
                         isGidecegiYer = true;
                     }
-                    else if (word.Text.Equals(Word2010edys.Properties.Settings.Default.tarih))
+                    else if (word.Text.Trim().Equals(Word2010edys.Properties.Settings.Default.tarih))
                     {
                         // In a custom format "/" is the culture's date separator, so the output
                         // follows the current culture rather than always using slashes.

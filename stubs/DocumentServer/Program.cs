@@ -3,7 +3,11 @@
 // answers only the operations they call: Fax2Edys checks the SHA-256 the client sends (the file
 // name and the day as dd-MM-yy, in code page 28599), keeps the PDF in --store and records it in
 // the database through the SQL Server stand-in (procedure iFaxGelen).
-//   mono DocumentServer.exe --port 8095 --store DIR --db "<connection string>" [--date dd-MM-yy]
+// For the Office add-ins, on --addin-port: their contract's checkLogin (the user's password,
+// SHA-256, in the database), getEvrakNo (the next number of the year) and Word2Edys (the fields
+// and the files, kept in --store), and the five pages their dialog opens: minimal pages that
+// report to the dialog's scripting bridge (window.external).
+//   mono DocumentServer.exe --port 8095 --addin-port 8096 --store DIR --db "<connection string>" [--date dd-MM-yy]
 // --date sets the stand-in's day (default: today).
 using System;
 using System.Data;
@@ -23,22 +27,27 @@ namespace DocumentServer
 
         static void Main(string[] args)
         {
-            int port = 8095;
+            int port = 8095, addinPort = 8096;
             for (int i = 0; i + 1 < args.Length; i++)
             {
                 if (args[i] == "--port") port = int.Parse(args[i + 1]);
+                if (args[i] == "--addin-port") addinPort = int.Parse(args[i + 1]);
                 if (args[i] == "--store") Store = args[i + 1];
                 if (args[i] == "--db") Database = args[i + 1];
                 if (args[i] == "--date") Day = args[i + 1];
             }
             Directory.CreateDirectory(Store);
-            var binding = new BasicHttpBinding { MaxReceivedMessageSize = 64 << 20, MaxBufferSize = 64 << 20 };
+            var binding = new BasicHttpBinding { MaxReceivedMessageSize = 64 << 20, MaxBufferSize = 64 << 20, HostNameComparisonMode = HostNameComparisonMode.Exact };
             binding.ReaderQuotas.MaxArrayLength = 64 << 20;
             binding.ReaderQuotas.MaxStringContentLength = 64 << 20;
             var host = new ServiceHost(typeof(DocumentService), new Uri("http://127.0.0.1:" + port + "/ExEdysWebService.asmx"));
             host.AddServiceEndpoint(typeof(ExEdysWebServiceSoap), binding, "");
             host.Open();
-            Console.WriteLine("document server stand-in on 127.0.0.1:" + port);
+            var addinHost = new ServiceHost(typeof(AddInService), new Uri("http://127.0.0.1:" + addinPort + "/ExEdysWebService.asmx"));
+            addinHost.AddServiceEndpoint(typeof(Excel2010edys.EdysWebService.ExEdysWebServiceSoap), binding, "");
+            addinHost.Open();
+            Pages.Start(addinPort);
+            Console.WriteLine("document server stand-in on 127.0.0.1:" + port + " and " + addinPort);
             Thread.Sleep(Timeout.Infinite);
         }
 

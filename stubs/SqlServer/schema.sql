@@ -366,3 +366,54 @@ CREATE TABLE FaxGelen (
 CREATE FUNCTION iFaxGelen(flName text, path text, size integer) RETURNS integer LANGUAGE sql AS $$
     INSERT INTO FaxGelen (flName, path, size) VALUES ($1, $2, $3) RETURNING id
 $$;
+
+-- Users of the add-ins and the outgoing documents they send (document server stand-in)
+CREATE TABLE Kullanici (
+    username text PRIMARY KEY,
+    sifre text NOT NULL  -- SHA-256 of the password, lowercase hex
+);
+
+CREATE TABLE EvrakNoSayac (
+    yil integer PRIMARY KEY,
+    sonNo integer NOT NULL
+);
+
+CREATE TABLE GidenEvrak (
+    id serial PRIMARY KEY,
+    username text NOT NULL,
+    evrakNo text NOT NULL,
+    konuId integer,
+    konu text,
+    konuEx text,
+    kime text,
+    aciklama text,
+    kayit timestamp NOT NULL DEFAULT now()
+);
+
+CREATE TABLE GidenEvrakDosya (
+    evrakId integer NOT NULL REFERENCES GidenEvrak,
+    dosyaAdi text NOT NULL,
+    path text NOT NULL,
+    anayazi boolean NOT NULL
+);
+
+-- 1 when the user's password hash matches, else 0
+CREATE FUNCTION cKullaniciGiris(username text, sifre text) RETURNS integer LANGUAGE sql AS $$
+    SELECT count(*)::integer FROM Kullanici k WHERE k.username = $1 AND k.sifre = $2
+$$;
+
+-- The next document number of this year
+CREATE FUNCTION getEvrakNoYeni(KalemId text, konuId integer) RETURNS integer LANGUAGE sql AS $$
+    INSERT INTO EvrakNoSayac AS s (yil, sonNo) VALUES (extract(year FROM now())::integer, 1)
+    ON CONFLICT (yil) DO UPDATE SET sonNo = s.sonNo + 1
+    RETURNING sonNo
+$$;
+
+CREATE FUNCTION iGidenEvrak(username text, evrakNo text, konuId integer, konu text, konuEx text, kime text, aciklama text)
+RETURNS integer LANGUAGE sql AS $$
+    INSERT INTO GidenEvrak (username, evrakNo, konuId, konu, konuEx, kime, aciklama) VALUES ($1, $2, $3, $4, $5, $6, $7) RETURNING id
+$$;
+
+CREATE FUNCTION iGidenEvrakDosya(evrakId integer, dosyaAdi text, path text, anayazi boolean) RETURNS void LANGUAGE sql AS $$
+    INSERT INTO GidenEvrakDosya VALUES ($1, $2, $3, $4)
+$$;
