@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Xunit;
 using static Backend.Tests.DbsxTests;
@@ -10,28 +11,7 @@ namespace Backend.Tests
     [Collection("Database")]
     public class ConverterTests
     {
-        static int JarPid(ServiceHost service, string jar)
-        {
-            foreach (string dir in Directory.GetDirectories("/proc"))
-                try
-                {
-                    if (int.TryParse(Path.GetFileName(dir), out int pid) && File.ReadAllText(dir + "/cmdline").Contains(service.Dir + "/" + jar))
-                        return pid;
-                }
-                catch (IOException) { }
-            return 0;
-        }
-
-        /// <summary>Makes an office file of the given kind from a plain one with LibreOffice.</summary>
-        static byte[] Office(string plainName, string text, string kind)
-        {
-            string work = Support.TempDir();
-            File.WriteAllText(Path.Combine(work, plainName), text);
-            var soffice = Process.Start(new ProcessStartInfo("soffice", $"-env:UserInstallation=file://{work}/profile --headless --convert-to {kind} --outdir {work} {work}/{plainName}") { UseShellExecute = false, RedirectStandardOutput = true });
-            soffice.StandardOutput.ReadToEnd();
-            soffice.WaitForExit();
-            return File.ReadAllBytes(Path.Combine(work, Path.GetFileNameWithoutExtension(plainName) + "." + kind));
-        }
+        static int JarPid(ServiceHost service, string jar) => Support.Processes(service.Dir + "/" + jar).FirstOrDefault();
 
         [Fact]
         public void TheWatchdogBringsTheConverterUpAndBackAfterItIsKilled()
@@ -61,8 +41,8 @@ namespace Backend.Tests
                 Directory.CreateDirectory(edir + "idx");
                 var files = new[]
                 {
-                    ("docx", Office("metin.txt", "Belge indeksleme denemesi ve bu belge Kelime kelime tekrar sonunda fazladan", "docx")),
-                    ("xlsx", Office("tablo.csv", "Tablo,hucre,ab\nTablo,satir,xy\n", "xlsx")),
+                    ("docx", DocConverterTests.Office("metin.txt", "Belge indeksleme denemesi ve bu belge Kelime kelime tekrar sonunda fazladan", "docx")),
+                    ("xlsx", DocConverterTests.Office("tablo.csv", "Tablo,hucre,ab\nTablo,satir,xy\n", "xlsx")),
                     ("xyz", new byte[] { 1, 2, 3 })
                 };
                 foreach (var (kind, bytes) in files)

@@ -51,11 +51,7 @@ namespace Backend.Tests
             }
         }
 
-        public static int[] Offices(int port) => Directory.GetDirectories("/proc").Select(d =>
-        {
-            try { return File.ReadAllText(d + "/cmdline").Contains("port=" + port + ";urp") ? int.Parse(Path.GetFileName(d)) : 0; }
-            catch (Exception) { return 0; }
-        }).Where(p => p > 0).ToArray();
+        public static int[] Offices(int port) => Support.Processes("port=" + port + ";urp");
 
         public void Dispose()
         {

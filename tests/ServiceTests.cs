@@ -101,13 +101,9 @@ namespace Backend.Tests
             Process.Start("kill", service.Id.ToString()).WaitForExit();
             if (!service.WaitForExit(15000)) service.Kill();
             // helpers the service started from its folder (java -jar Dir/...) end with it
-            foreach (string dir in Directory.GetDirectories("/proc"))
-                try
-                {
-                    if (int.TryParse(Path.GetFileName(dir), out int pid) && File.ReadAllText(dir + "/cmdline").Contains(Dir + "/"))
-                        Process.GetProcessById(pid).Kill();
-                }
-                catch (Exception e) when (e is IOException || e is ArgumentException || e is InvalidOperationException) { }
+            foreach (int pid in Support.Processes(Dir + "/"))
+                try { Process.GetProcessById(pid).Kill(); }
+                catch (Exception e) when (e is ArgumentException || e is InvalidOperationException) { }
         }
     }
 

@@ -46,17 +46,7 @@ namespace Backend.Tests
 
         static string Row(string file) => Psql("SELECT RecordStatus || '|' || RetryCount FROM xfilesdetail WHERE signFileName = :'f';", "f", file);
 
-        static int HelperPid(ServiceHost service)
-        {
-            foreach (string dir in Directory.GetDirectories("/proc"))
-                try
-                {
-                    if (int.TryParse(Path.GetFileName(dir), out int pid) && File.ReadAllText(dir + "/cmdline").Contains(service.Dir + "/EdysImzaTakip.jar"))
-                        return pid;
-                }
-                catch (IOException) { }
-            return 0;
-        }
+        static int HelperPid(ServiceHost service) => Support.Processes(service.Dir + "/EdysImzaTakip.jar").FirstOrDefault();
 
         [Fact]
         public void SignaturesAreCheckedAndTheWatchdogBringsTheHelperBack()

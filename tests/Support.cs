@@ -38,6 +38,20 @@ namespace Backend.Tests
             }
         }
 
+        /// <summary>The ids of the processes whose command line holds part.</summary>
+        public static int[] Processes(string part)
+        {
+            var found = new System.Collections.Generic.List<int>();
+            foreach (string dir in Directory.GetDirectories("/proc"))
+                try
+                {
+                    if (int.TryParse(Path.GetFileName(dir), out int pid) && File.ReadAllText(dir + "/cmdline").Contains(part))
+                        found.Add(pid);
+                }
+                catch (IOException) { }
+            return found.ToArray();
+        }
+
         public static string TempDir()
         {
             string dir = Path.Combine(Path.GetTempPath(), "backend-tests", Guid.NewGuid().ToString("N"));
