@@ -19,8 +19,6 @@ namespace Backend.Tests
 
         public AddInServer()
         {
-            // The web service client answers on pool threads, which the other tests' waits hold.
-            System.Threading.ThreadPool.SetMinThreads(16, 16);
             int port = Support.FreePort(), addinPort = Support.FreePort();
             server = Support.Start("mono", $"{Support.Root}/stubs/DocumentServer/bin/Debug/net48/DocumentServer.exe --port {port} --addin-port {addinPort} --store {Store} --db \"Data Source=127.0.0.1,14330;User ID=edys;Password=edys\"", addinPort);
             Psql("INSERT INTO Kullanici VALUES ('yazar', encode(sha256('gizli123'), 'hex')) ON CONFLICT DO NOTHING;");
@@ -37,6 +35,7 @@ namespace Backend.Tests
         }
     }
 
+    [Collection("Database")]
     public class AddInTests : IClassFixture<AddInServer>
     {
         readonly AddInServer server;

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.ServiceModel;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Excel2010edys.EdysWebService;
@@ -57,12 +58,22 @@ namespace Excel2010edys
             webBrowser1.Navigate(_href);
         }
 
-        /// <summary>The web service on the page's server.</summary>
-        private ExEdysWebServiceSoapClient client()
+        /// <summary>
+        /// One call of the web service on the page's server. It runs off the dialog's thread: the
+        /// client's reply must not wait for the message loop that the call itself holds.
+        /// </summary>
+        private ExWebservReturn call(Func<ExEdysWebServiceSoapClient, ExWebservReturn> operation)
         {
             BasicHttpBinding binding = new BasicHttpBinding { MaxReceivedMessageSize = 64 << 20 };
             binding.ReaderQuotas.MaxArrayLength = 64 << 20;
-            return new ExEdysWebServiceSoapClient(binding, new EndpointAddress(new Uri(new Uri(_href), "ExEdysWebService.asmx")));
+            EndpointAddress address = new EndpointAddress(new Uri(new Uri(_href), "ExEdysWebService.asmx"));
+            ExWebservReturn sonuc = Task.Run(() =>
+            {
+                using (ExEdysWebServiceSoapClient edys = new ExEdysWebServiceSoapClient(binding, address))
+                    return operation(edys);
+            }).Result;
+            _sonuc = sonuc.returnText;
+            return sonuc;
         }
 
         public string getXml()
@@ -73,13 +84,8 @@ namespace Excel2010edys
         /// <summary>The page's login: the server checks the user; on success the session is kept.</summary>
         public bool login(string username, string password)
         {
-            using (ExEdysWebServiceSoapClient edys = client())
-            {
-                ExWebservReturn sonuc = edys.checkLogin(username, password, globalFunctions.obj1x);
-                _sonuc = sonuc.returnText;
-                if (sonuc.returnType != ExWebReturnType._Ex_NoProblem)
-                    return false;
-            }
+            if (call(edys => edys.checkLogin(username, password, globalFunctions.obj1x)).returnType != ExWebReturnType._Ex_NoProblem)
+                return false;
             OnlineUsrInfo._username = username;
             OnlineUsrInfo._userpwd = password;
             _loginOk = true;
@@ -124,14 +130,10 @@ namespace Excel2010edys
             _isOk = true;
             if (_ftp == FormTipi._yeniNo)
             {
-                using (ExEdysWebServiceSoapClient edys = client())
-                {
-                    ExWebservReturn sonuc = edys.getEvrakNo(OnlineUsrInfo._username, OnlineUsrInfo._userpwd, globalFunctions.drpBirim, globalFunctions.idkonusu, true, globalFunctions.obj1x);
-                    _sonuc = sonuc.returnText;
-                    _isOk = sonuc.returnType == ExWebReturnType._Ex_NoProblem;
-                    if (_isOk)
-                        globalFunctions.txtEvrakNo = sonuc.returnVariable1;
-                }
+                ExWebservReturn sonuc = call(edys => edys.getEvrakNo(OnlineUsrInfo._username, OnlineUsrInfo._userpwd, globalFunctions.drpBirim, globalFunctions.idkonusu, true, globalFunctions.obj1x));
+                _isOk = sonuc.returnType == ExWebReturnType._Ex_NoProblem;
+                if (_isOk)
+                    globalFunctions.txtEvrakNo = sonuc.returnVariable1;
             }
             else if (_ftp == FormTipi._gonder)
             {
@@ -144,15 +146,10 @@ namespace Excel2010edys
                     _fileExtension = Path.GetExtension(d.dosyaAdi).TrimStart('.'),
                     _fileSize = (int)new FileInfo(d.dosyatamyol).Length
                 }).ToArray();
-                using (ExEdysWebServiceSoapClient edys = client())
-                {
-                    ExWebservReturn sonuc = edys.Word2Edys(OnlineUsrInfo._username, OnlineUsrInfo._userpwd, globalFunctions.enoy, globalFunctions.enox, 0,
-                        globalFunctions.txtEvrakNo, globalFunctions.drpBirim, globalFunctions.drpOnayci, globalFunctions.idkonusu, globalFunctions.txtkonusu,
-                        globalFunctions.idRecipients, globalFunctions.txtRecipients, globalFunctions.txtaciklama, globalFunctions.txtaciklama2,
-                        globalFunctions.txtgidissekli, globalFunctions.txtturu, "", "", globalFunctions.txtkonusu_ex, dosyaListesi, globalFunctions.obj1x);
-                    _sonuc = sonuc.returnText;
-                    _isOk = sonuc.returnType == ExWebReturnType._Ex_NoProblem;
-                }
+                _isOk = call(edys => edys.Word2Edys(OnlineUsrInfo._username, OnlineUsrInfo._userpwd, globalFunctions.enoy, globalFunctions.enox, 0,
+                    globalFunctions.txtEvrakNo, globalFunctions.drpBirim, globalFunctions.drpOnayci, globalFunctions.idkonusu, globalFunctions.txtkonusu,
+                    globalFunctions.idRecipients, globalFunctions.txtRecipients, globalFunctions.txtaciklama, globalFunctions.txtaciklama2,
+                    globalFunctions.txtgidissekli, globalFunctions.txtturu, "", "", globalFunctions.txtkonusu_ex, dosyaListesi, globalFunctions.obj1x)).returnType == ExWebReturnType._Ex_NoProblem;
             }
             Close();
             return _sonuc;
