@@ -69,7 +69,7 @@ namespace Backend.Tests
         public void GetValuesReadsTheFirstRowIntoTheCallersArray()
         {
             int recordID = QueueOneSms();
-            Psql("UPDATE SmsEmail SET status = 1 WHERE recordID < " + recordID + " AND tblType = 1;");
+            Psql("UPDATE SmsEmail SET status = 1 WHERE recordID < :'recordID' AND tblType = 1;", "recordID", recordID.ToString());
             using (var db = new gdba())
             {
                 db.NewParam("@tblType", 1);

@@ -46,10 +46,6 @@ namespace DocConverter
              StringBuilder lpszShortPath,
              uint cchBuffer);
         /// <summary>
-        /// Returns an empty string when the Windows call fails, for example when the path does not
-        /// exist; names longer than 256 characters are not handled.
-        /// </summary>
-        /// <summary>
         /// A process that ends while the process list is read has no name any more (reading it
         /// throws); it is no office to kill.
         /// </summary>
@@ -64,6 +60,10 @@ namespace DocConverter
                 return false;
             }
         }
+        /// <summary>
+        /// Returns an empty string when the Windows call fails, for example when the path does not
+        /// exist; names longer than 256 characters are not handled.
+        /// </summary>
         public static string ToShortPathName(string longName)
         {
             StringBuilder sb = new StringBuilder(256);

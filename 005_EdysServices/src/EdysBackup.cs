@@ -173,8 +173,7 @@ namespace EdysServices
         }
 
         /// <summary>
-        /// Only this supervisor thread is stopped. The BackupTask objects in backupTasks are not
-        /// stopped here.
+        /// Stops this supervisor thread, then every BackupTask in backupTasks.
         /// </summary>
         public void stop()
         {

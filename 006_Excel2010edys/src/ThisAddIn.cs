@@ -1,4 +1,3 @@
-using System;
 using Microsoft.Office.Tools.Ribbon;
 
 namespace Excel2010edys
@@ -15,16 +14,6 @@ namespace Excel2010edys
         {
             Application = application;
             Globals.ThisAddIn = this;
-            Startup += ThisAddIn_Startup;
-            Shutdown += ThisAddIn_Shutdown;
-        }
-
-        private void ThisAddIn_Startup(object sender, EventArgs e)
-        {
-        }
-
-        private void ThisAddIn_Shutdown(object sender, EventArgs e)
-        {
         }
 
         protected override RibbonBase[] CreateRibbonObjects()

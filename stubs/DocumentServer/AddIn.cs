@@ -1,9 +1,6 @@
-// The add-ins' side of the document server stand-in: their web service operations and pages.
+// The add-ins' side of the document server stand-in: their web service operations.
 using System;
 using System.IO;
-using System.Net;
-using System.Text;
-using System.Threading;
 using Excel2010edys.EdysWebService;
 
 namespace DocumentServer
@@ -13,7 +10,7 @@ namespace DocumentServer
     {
         static ExWebservReturn Answer(ExWebReturnType type, string text, string variable = null) => new ExWebservReturn { returnType = type, returnText = text, returnCode = (int)type, returnVariable1 = variable };
 
-        static bool LoggedIn(string username, string password) => Program.Execute("cKullaniciGiris", "@username", username ?? "", "@sifre", Program.Sha256(password ?? "")) == 1;
+        static bool LoggedIn(string username, string password) => Program.Execute("cKullaniciGiris", "@username", username ?? "", "@sifre", Excel2010edys.globalFunctions.Str2SHA(password ?? "")) == 1;
 
         public checkLoginResponse checkLogin(checkLoginRequest request)
         {
@@ -79,55 +76,5 @@ namespace DocumentServer
         public getSubelerResponse getSubeler(getSubelerRequest request) => throw NotOffered();
         public getSaklamaOrtamlariResponse getSaklamaOrtamlari(getSaklamaOrtamlariRequest request) => throw NotOffered();
         public Fax2EdysResponse Fax2Edys(Fax2EdysRequest request) => throw NotOffered();
-    }
-
-    /// <summary>The pages the add-ins' dialog opens; each reports to window.external.</summary>
-    static class Pages
-    {
-        const string Fields = @"<form onsubmit='return send()'><textarea id='x' rows='12' cols='90'></textarea><br><button>Tamam</button>
-<button type='button' onclick='window.external.close()'>Vazgeç</button></form>
-<script>document.getElementById('x').value = window.external.getXml();
-function send() { alert(window.external.fields(document.getElementById('x').value)); return false; }</script>";
-
-        static string Page(string path)
-        {
-            switch (path)
-            {
-                case "/ex_elogin.aspx":
-                    return @"<h3>EDYS oturum</h3><form onsubmit='return giris()'>Kullanıcı <input id='u'> Şifre <input id='p' type='password'> <button>Giriş</button></form>
-<script>function giris() { if (!window.external.login(document.getElementById('u').value, document.getElementById('p').value)) alert('Giriş olmadı'); return false; }</script>";
-                case "/ex_logout.aspx":
-                    return "<p>Oturum kapatılıyor</p><script>window.external.logout();</script>";
-                case "/ex_emenu.aspx":
-                    return "<h3>Benim sayfam</h3><button onclick='window.external.close()'>Kapat</button>";
-                case "/ex_gidenevrak_yenino.aspx":
-                    return "<h3>Yeni sayı</h3>" + Fields;
-                case "/ex_gidenevrak_yeni.aspx":
-                    return "<h3>Giden evrak</h3>" + Fields;
-                default:
-                    return null;
-            }
-        }
-
-        public static void Start(int port)
-        {
-            var listener = new HttpListener();
-            foreach (string page in new[] { "ex_elogin", "ex_logout", "ex_emenu", "ex_gidenevrak_yenino", "ex_gidenevrak_yeni" })
-                listener.Prefixes.Add("http://127.0.0.1:" + port + "/" + page + ".aspx/");
-            listener.Start();
-            new Thread(() =>
-            {
-                while (true)
-                {
-                    HttpListenerContext context = listener.GetContext();
-                    string page = Page(context.Request.Url.AbsolutePath.TrimEnd('/'));
-                    byte[] html = Encoding.UTF8.GetBytes("<!DOCTYPE html><html><head><meta charset='utf-8'><title>EDYS</title></head><body>" + page + "</body></html>");
-                    context.Response.StatusCode = page == null ? 404 : 200;
-                    context.Response.ContentType = "text/html; charset=utf-8";
-                    context.Response.OutputStream.Write(html, 0, html.Length);
-                    context.Response.Close();
-                }
-            }) { IsBackground = true }.Start();
-        }
     }
 }

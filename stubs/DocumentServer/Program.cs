@@ -5,17 +5,14 @@
 // the database through the SQL Server stand-in (procedure iFaxGelen).
 // For the Office add-ins, on --addin-port: their contract's checkLogin (the user's password,
 // SHA-256, in the database), getEvrakNo (the next number of the year) and Word2Edys (the fields
-// and the files, kept in --store), and the five pages their dialog opens: minimal pages that
-// report to the dialog's scripting bridge (window.external).
+// and the files, kept in --store).
 //   mono DocumentServer.exe --port 8095 --addin-port 8096 --store DIR --db "<connection string>" [--date dd-MM-yy]
 // --date sets the stand-in's day (default: today).
 using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
-using System.Security.Cryptography;
 using System.ServiceModel;
-using System.Text;
 using System.Threading;
 using EdysServices.EdysWebService;
 
@@ -46,20 +43,8 @@ namespace DocumentServer
             var addinHost = new ServiceHost(typeof(AddInService), new Uri("http://127.0.0.1:" + addinPort + "/ExEdysWebService.asmx"));
             addinHost.AddServiceEndpoint(typeof(Excel2010edys.EdysWebService.ExEdysWebServiceSoap), binding, "");
             addinHost.Open();
-            Pages.Start(addinPort);
             Console.WriteLine("document server stand-in on 127.0.0.1:" + port + " and " + addinPort);
             Thread.Sleep(Timeout.Infinite);
-        }
-
-        public static string Sha256(string value)
-        {
-            using (var sha = SHA256.Create())
-            {
-                var hex = new StringBuilder();
-                foreach (byte b in sha.ComputeHash(Encoding.GetEncoding(28599).GetBytes(value)))
-                    hex.AppendFormat("{0:x2}", b);
-                return hex.ToString();
-            }
         }
 
         /// <summary>Runs a procedure of the database with the given parameters; returns its RETURN value.</summary>
@@ -90,7 +75,7 @@ namespace DocumentServer
             ExWebservReturn result;
             if (fax == null || string.IsNullOrEmpty(fax.flName) || fax.faxFile == null || fax.faxFile.Length == 0)
                 result = Answer(ExWebReturnType._Ex_Error, "Fax dosyası boş");
-            else if (fax.flSHAx != Program.Sha256(fax.flName + day))
+            else if (fax.flSHAx != Excel2010edys.globalFunctions.Str2SHA(fax.flName + day))
                 result = Answer(ExWebReturnType._Ex_Error, "Fax doğrulama (SHA) hatalı: " + fax.flName);
             else
             {

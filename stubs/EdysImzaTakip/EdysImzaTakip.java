@@ -3,7 +3,7 @@
 // in its own folder and listens on 127.0.0.1. Packets both ways are "type|msg|tc|len1|len2#"
 // followed by len1 and len2 bytes. Type 5 is the probe, answered "+OK"; type 3 carries a
 // CMS/PKCS#7 signature with its content, checked with BouncyCastle and answered "+OK" or the
-// reason, with a short report as bytes.
+// reason, with a short report as bytes. Any other type is answered with an error.
 import java.io.*;
 import java.net.*;
 import java.nio.charset.StandardCharsets;
@@ -42,7 +42,9 @@ public class EdysImzaTakip {
             if (fields.length != 5) return;
             byte[] bytes = in.readNBytes(Integer.parseInt(fields[3]));
             in.readNBytes(Integer.parseInt(fields[4]));
-            String[] answer = fields[0].equals("3") ? verify(bytes) : new String[] { "+OK", "" };
+            String[] answer = fields[0].equals("3") ? verify(bytes)
+                : fields[0].equals("5") ? new String[] { "+OK", "" }
+                : new String[] { "Bilinmeyen paket tipi: " + fields[0], "" };
             byte[] report = answer[1].getBytes(StandardCharsets.UTF_8);
             String msg = answer[0].replace("|", " ").replace("#", " ");
             out.write((fields[0] + "|" + msg + "|" + fields[2] + "|" + report.length + "|0#").getBytes(StandardCharsets.ISO_8859_1));

@@ -43,8 +43,8 @@ namespace EvoPdf.HtmlToPdf
         public PdfDocumentOptions PdfDocumentOptions { get; } = new PdfDocumentOptions();
         public PdfFooterOptions PdfFooterOptions { get; } = new PdfFooterOptions();
         public PdfViewerPreferences PdfViewerPreferences { get; } = new PdfViewerPreferences();
-        public int TimeoutSeconds { get; set; } = 60;
 
+        private const int TimeoutSeconds = 60;
         private const string UnlicensedNotice = "<div style=\"position:fixed;top:0;right:0;font:8pt sans-serif;color:#a00\">Unlicensed copy</div>";
 
         public void SavePdfFromHtmlStreamToStream(Stream htmlStream, Encoding encoding, Stream pdfStream)

@@ -55,7 +55,6 @@ namespace Microsoft.Office.Interop.Excel
     {
         public Workbook ActiveWorkbook { get; set; }
         public string PdfPrinter { get; set; } = "soffice";
-        public Task LastExport { get; internal set; }
     }
 
     public class Workbook
@@ -74,7 +73,7 @@ namespace Microsoft.Office.Interop.Excel
             object IgnorePrintAreas, object From, object To, object OpenAfterPublish, object FixedFormatExtClassPtr)
         {
             if (Type != XlFixedFormatType.xlTypePDF) throw new NotSupportedException("only PDF export is offered by the stand-in");
-            application.LastExport = Microsoft.Office.StandIn.PdfExport.Start(application.PdfPrinter, string.Join("\n", Rows.Select(r => string.Join("\t", r))), (string)Filename);
+            Microsoft.Office.StandIn.PdfExport.Start(application.PdfPrinter, string.Join("\n", Rows.Select(r => string.Join("\t", r))), (string)Filename);
         }
     }
 }
@@ -87,7 +86,6 @@ namespace Microsoft.Office.Interop.Word
     {
         public Document ActiveDocument { get; set; }
         public string PdfPrinter { get; set; } = "soffice";
-        public Task LastExport { get; internal set; }
     }
 
     public class Document
@@ -135,7 +133,7 @@ namespace Microsoft.Office.Interop.Word
             ref object LineEnding, ref object AddBiDiMarks)
         {
             if ((WdSaveFormat)FileFormat == WdSaveFormat.wdFormatPDF)
-                application.LastExport = Microsoft.Office.StandIn.PdfExport.Start(application.PdfPrinter, Text, (string)FileName);
+                Microsoft.Office.StandIn.PdfExport.Start(application.PdfPrinter, Text, (string)FileName);
             else
                 File.WriteAllText((string)FileName, Text);
         }

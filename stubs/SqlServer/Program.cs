@@ -1,11 +1,12 @@
 // Stand-in for SQL Server, which can't be had here: a small TDS 7.4 listener on 127.0.0.1 that
-// System.Data.SqlClient logs in to (no encryption, any login). Each RPC (stored procedure call) is
-// handed on to the PostgreSQL function of the same name with the same named parameters:
+// System.Data.SqlClient logs in to (no encryption; only the users it is given, others are refused
+// with error 18456). Each RPC (stored procedure call) is handed on to the PostgreSQL function of
+// the same name with the same named parameters:
 // a set-returning function answers a result set, one returning an integer answers the RETURN
 // status (@RETURN_VALUE), and a row whose columns are named like OUTPUT parameters answers those
 // (@RETURN_VALUE2). A failing or missing function answers an error. Plain SQL batches (SET ...)
 // are accepted and answered with DONE.
-//   dotnet SqlServerStandIn.dll --port 14330 --pg "Host=127.0.0.1;Port=55432;Username=postgres;Database=edys"
+//   dotnet SqlServerStandIn.dll --port 14330 --pg "Host=127.0.0.1;Port=55432;Username=postgres;Database=edys" --user name:password [--user ...]
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -23,6 +24,7 @@ using NpgsqlTypes;
 static class Program
 {
     public static NpgsqlDataSource Database;
+    public static readonly Dictionary<string, string> Users = new();
 
     static void Main(string[] args)
     {
@@ -32,6 +34,7 @@ static class Program
         {
             if (args[i] == "--port") port = int.Parse(args[i + 1]);
             if (args[i] == "--pg") pg = args[i + 1];
+            if (args[i] == "--user") Users[args[i + 1].Split(':')[0]] = args[i + 1].Substring(args[i + 1].IndexOf(':') + 1);
         }
         Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
         Database = NpgsqlDataSource.Create(pg);
@@ -154,6 +157,17 @@ class Session
     {
         packetSize = Math.Clamp(BitConverter.ToInt32(login, 8), 512, 32767);
         var w = new BinaryWriter(new MemoryStream());
+        // LOGIN7: offset and length (in characters) of the user name at 40, of the password at 44;
+        // each password byte has its nibbles swapped, then XOR 0xA5.
+        string user = Encoding.Unicode.GetString(login, BitConverter.ToUInt16(login, 40), 2 * BitConverter.ToUInt16(login, 42));
+        byte[] password = login.Skip(BitConverter.ToUInt16(login, 44)).Take(2 * BitConverter.ToUInt16(login, 46))
+            .Select(b => (byte)((b ^ 0xA5) << 4 & 0xF0 | (b ^ 0xA5) >> 4)).ToArray();
+        if (!Program.Users.TryGetValue(user, out string expected) || expected != Encoding.Unicode.GetString(password))
+        {
+            Error(w, 18456, 1, 14, "Login failed for user '" + user + "'.", "");
+            w.Write(Done(0xFD, 0x02, 0));
+            return ((MemoryStream)w.BaseStream).ToArray();
+        }
         EnvChange(w, 1, "edys", "master");
         Token(w, 0xE3, t => { t.Write((byte)7); t.Write((byte)5); t.Write(Collation); t.Write((byte)0); });
         Token(w, 0xAD, t =>
@@ -233,22 +247,26 @@ class Session
         catch (Exception ex) when (ex is NpgsqlException || ex is ArgumentException)
         {
             var error = ex as PostgresException;
-            int number = error == null ? 2812 : 50000;
-            Token(w, 0xAA, t =>
-            {
-                t.Write(number);
-                t.Write((byte)1);
-                t.Write((byte)16);
-                string text = error?.MessageText ?? ex.Message;
-                t.Write((ushort)text.Length);
-                t.Write(Encoding.Unicode.GetBytes(text));
-                BVarChar(t, "127.0.0.1");
-                BVarChar(t, procedure);
-                t.Write(1);
-            });
+            Error(w, error == null ? 2812 : 50000, 1, 16, error?.MessageText ?? ex.Message, procedure);
             w.Write(Done(0xFE, 0x02, 0));
         }
         return ((MemoryStream)w.BaseStream).ToArray();
+    }
+
+    /// <summary>An ERROR token: number, state, class (severity), the text, this server and the procedure.</summary>
+    static void Error(BinaryWriter w, int number, byte state, byte severity, string text, string procedure)
+    {
+        Token(w, 0xAA, t =>
+        {
+            t.Write(number);
+            t.Write(state);
+            t.Write(severity);
+            t.Write((ushort)text.Length);
+            t.Write(Encoding.Unicode.GetBytes(text));
+            BVarChar(t, "127.0.0.1");
+            BVarChar(t, procedure);
+            t.Write(1);
+        });
     }
 
     static void Call(BinaryWriter w, string procedure, List<Parameter> parameters)

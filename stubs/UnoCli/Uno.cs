@@ -184,7 +184,8 @@ namespace StandIn
 
         public Desktop(int port) { this.port = port; }
 
-        public bool terminate() => true;
+        /// <summary>The stand-in ends no office: false, as an office that was not terminated answers.</summary>
+        public bool terminate() => false;
 
         public XComponent loadComponentFromURL(string url, string targetFrameName, int searchFlags, PropertyValue[] arguments)
         {
