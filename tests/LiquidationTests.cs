@@ -28,7 +28,7 @@ namespace Backend.Tests
                         ((SELECT max(id) - 1 FROM TasfiyePlani), (SELECT max(id) - 1 FROM gxEvrak)),
                         ((SELECT max(id) FROM TasfiyePlani), (SELECT max(id) FROM gxEvrak));
                     SELECT max(id) FROM TasfiyePlani;", "n", name);
-                int archivePlan = int.Parse(plans.Split('\n')[3]);
+                int archivePlan = int.Parse(plans.Split('\n')[6]);
                 service.Start();
 
                 string status = "";

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.ServiceModel;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -59,19 +60,20 @@ namespace Excel2010edys
         }
 
         /// <summary>
-        /// One call of the web service on the page's server. It runs off the dialog's thread: the
-        /// client's reply must not wait for the message loop that the call itself holds.
+        /// One call of the web service on the page's server. It runs on a thread of its own, never
+        /// the dialog's: the client's reply must not wait for the message loop that the call itself
+        /// holds (a pool task may be run inline by the waiting thread when the pool is busy).
         /// </summary>
         private ExWebservReturn call(Func<ExEdysWebServiceSoapClient, ExWebservReturn> operation)
         {
             BasicHttpBinding binding = new BasicHttpBinding { MaxReceivedMessageSize = 64 << 20 };
             binding.ReaderQuotas.MaxArrayLength = 64 << 20;
             EndpointAddress address = new EndpointAddress(new Uri(new Uri(_href), "ExEdysWebService.asmx"));
-            ExWebservReturn sonuc = Task.Run(() =>
+            ExWebservReturn sonuc = Task.Factory.StartNew(() =>
             {
                 using (ExEdysWebServiceSoapClient edys = new ExEdysWebServiceSoapClient(binding, address))
                     return operation(edys);
-            }).Result;
+            }, CancellationToken.None, TaskCreationOptions.LongRunning, TaskScheduler.Default).Result;
             _sonuc = sonuc.returnText;
             return sonuc;
         }
