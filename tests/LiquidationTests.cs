@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Xunit;
 using static Backend.Tests.DbsxTests;
@@ -28,7 +29,7 @@ namespace Backend.Tests
                         ((SELECT max(id) - 1 FROM TasfiyePlani), (SELECT max(id) - 1 FROM gxEvrak)),
                         ((SELECT max(id) FROM TasfiyePlani), (SELECT max(id) FROM gxEvrak));
                     SELECT max(id) FROM TasfiyePlani;", "n", name);
-                int archivePlan = int.Parse(plans.Split('\n')[6]);
+                int archivePlan = int.Parse(plans.Split('\n').Last());
                 service.Start();
 
                 string status = "";
