@@ -100,6 +100,12 @@ namespace Backend.Tests
                 Assert.DoesNotContain("%", text);
                 Assert.Equal("Yıllık toplantı", word.ActiveDocument.Variables["EDYS_txtkonusu_ex"].Value);
                 Assert.StartsWith(number, word.ActiveDocument.Variables["EDYS_txtEvrakNo"].Value);
+
+                page.FieldsXml = null;
+                word.ActiveDocument.Variables["EDYS_txtRecipients"].Value = "Personel & <İdari> İşler";
+                ribbon.Button("button3").PerformClick();
+                Assert.Empty(page.Messages);
+                Assert.Equal("Personel & <İdari> İşler", Excel2010edys.globalFunctions.txtRecipients);
             }
         }
 
@@ -110,17 +116,22 @@ namespace Backend.Tests
             {
                 var ribbon = Excel(page, out _);
                 ribbon.Button("button1").PerformClick();
-                page.FieldsXml = "<root><a>9</a><b>Enerji</b><c>2</c><h>Mali İşler</h><o>1</o><p>Enerji giderleri</p></root>";
+                page.FieldsXml = "<root><a>9</a><b>Enerji</b><c>2</c><h>Mali &amp; İdari İşler</h><o>1</o><p>Enerji giderleri</p></root>";
                 ribbon.Button("button4").PerformClick();
                 Assert.True(page.Pump(() => page.Answers.Count > 0, 60), string.Join("; ", page.Messages));
 
                 string id = page.Answers[0].Substring("Evrak kaydedildi: ".Length);
-                Assert.Equal("yazar|Enerji|Enerji giderleri|Mali İşler", Psql("SELECT username || '|' || konu || '|' || konuEx || '|' || kime FROM GidenEvrak WHERE id = :'id';", "id", id));
+                Assert.Equal("yazar|Enerji|Enerji giderleri|Mali & İdari İşler", Psql("SELECT username || '|' || konu || '|' || konuEx || '|' || kime FROM GidenEvrak WHERE id = :'id';", "id", id));
                 string[] file = Psql("SELECT dosyaAdi || '|' || path || '|' || anayazi FROM GidenEvrakDosya WHERE evrakId = :'id';", "id", id).Split('|');
                 Assert.Equal("anayazi.pdf", file[0]);
                 Assert.Equal("true", file[2]);
                 var pdftotext = Process.Start(new ProcessStartInfo("pdftotext", file[1] + " -") { UseShellExecute = false, RedirectStandardOutput = true });
                 Assert.Contains("Elektrik", pdftotext.StandardOutput.ReadToEnd());
+
+                page.FieldsXml = null;
+                ribbon.Button("button3").PerformClick();
+                Assert.Empty(page.Messages);
+                Assert.Equal("Mali & İdari İşler", Excel2010edys.globalFunctions.txtRecipients);
             }
         }
 

@@ -103,6 +103,15 @@ namespace Backend.Tests
                 Assert.True(db.ExcQuery("uSmsEmail2x", SQLReturnType.RowEffected, 1).Err);
                 Assert.Equal("#Gönderilemedi şğİ|2", Psql("SELECT xLog || '|' || status FROM SmsEmail WHERE recordID = (SELECT max(recordID) FROM SmsEmail);"));
 
+                db.ClearParams();
+                db.NewParam("@tblType", 1);
+                db.NewParam("@recordID", int.Parse(Psql("SELECT max(recordID) FROM SmsEmail;")));
+                db.NewParam("@sendErr", false);
+                db.NewParam("@xLog", null);
+                db.NewParam("@cnfId", 1);
+                Assert.True(db.ExcQuery("uSmsEmail2x", SQLReturnType.RowEffected, 1).Err);
+                Assert.Equal("NULL|1", Psql("SELECT coalesce(xLog, 'NULL') || '|' || status FROM SmsEmail WHERE recordID = (SELECT max(recordID) FROM SmsEmail);"));
+
                 var table = new DataTable();
                 db.FillObj(ref table, "sSmsEmailCnf2AllRIDandRecvON");
                 Assert.Equal(new[] { "id", "cnfvers" }, new[] { table.Columns[0].ColumnName, table.Columns[1].ColumnName });

@@ -154,6 +154,10 @@ namespace Backend.Tests
             {
                 byte[] pdf = OfficeProcessor.ConvertPdf(DocConverterTests.Office("not.txt", "Bytes in, PDF out", "odt"), "odt");
                 Assert.Equal("%PDF", Encoding.ASCII.GetString(pdf, 0, 4));
+                string fods = "<?xml version=\"1.0\" encoding=\"UTF-8\"?><office:document xmlns:office=\"urn:oasis:names:tc:opendocument:xmlns:office:1.0\" xmlns:table=\"urn:oasis:names:tc:opendocument:xmlns:table:1.0\" " +
+                    "xmlns:text=\"urn:oasis:names:tc:opendocument:xmlns:text:1.0\" office:mimetype=\"application/vnd.oasis.opendocument.spreadsheet\"><office:body><office:spreadsheet><table:table>" +
+                    "<table:table-row><table:table-cell><text:p>Görüşme</text:p></table:table-cell></table:table-row></table:table></office:spreadsheet></office:body></office:document>";
+                Assert.Contains("Görüşme", OfficeProcessor.ConvertText(DocConverterTests.Office("tablo.fods", fods, "ods"), "ods"));
             }
             finally
             {

@@ -35,7 +35,7 @@ namespace Backend.Tests
         [Fact]
         public void MmsCompilesToMultipartRelatedWithSmilFirst()
         {
-            var mms = new MmsMessage { Smil = "<smil/>" };
+            var mms = new MmsMessage { Smil = "<smil><text>Görüşme</text></smil>" };
             mms.AddAttachment("a.txt", "text/plain", TransferEncodingTypes.Base64, Encoding.ASCII.GetBytes("hello"));
             mms.Compile();
 
@@ -45,6 +45,7 @@ namespace Backend.Tests
             int text = mms.Message.IndexOf("text/plain; name=a.txt");
             Assert.True(smil > 0 && text > smil);
             Assert.Contains("aGVsbG8=", mms.Message);
+            Assert.Contains(Convert.ToBase64String(Encoding.UTF8.GetBytes(mms.Smil)), mms.Message);
             Assert.EndsWith("--Smil--", mms.Message);
 
             var plain = new MmsMessage { Message = "text only" };
@@ -64,6 +65,10 @@ namespace Backend.Tests
             Assert.Equal(bytes, qp.Decode(encoded));
             Assert.Equal(bytes, qp.Decode(qp.Encode(bytes, false, true)));
             Assert.Equal("a=3Db", qp.Encode(Encoding.ASCII.GetBytes("a=b")));
+
+            var reader = new WelbeLor.Readers.ByteReader(Encoding.ASCII.GetBytes("\r\nx"));
+            Assert.True(reader.CRLFExists(false));
+            Assert.Equal(0, reader.Position);
         }
 
         [Fact]

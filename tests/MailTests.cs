@@ -111,13 +111,22 @@ namespace Backend.Tests
             using (var service = new ServiceHost().Set("MailReceiverOn", "true"))
             {
                 string config = Mailbox(servers, true);
-                servers.Deliver(Mail("Kopya kalsın", new byte[] { 1, 2, 3 }));
+                // A text-only mail, whose subject holds a marker pair that is no encoded word.
+                File.WriteAllText(servers.Inbox + "new/" + Guid.NewGuid().ToString("N") + ".eml", "From: gonderen@example.com\r\nTo: edys@example.com\r\n" +
+                    "Subject: =?x?= Kopya\r\nContent-Type: text/plain; charset=utf-8\r\n\r\nSatır 1\r\n<Ek> Satır 2\r\n");
+                Process.Start("chown", "-R mail:mail " + servers.Inbox).WaitForExit();
                 service.Start();
                 for (int i = 0; i < 60 && Psql("SELECT count(*) FROM InboxMail WHERE MailConfigID = :'c' AND saved;", "c", config) == "0"; i++)
                     Thread.Sleep(500);
                 Thread.Sleep(13000);
                 Assert.Equal("1", Psql("SELECT count(*) FROM InboxMail WHERE MailConfigID = :'c';", "c", config));
                 Assert.Equal(1, servers.Waiting);
+
+                Assert.Equal("=?x?= Kopya", Psql("SELECT Subjectx FROM InboxMail WHERE MailConfigID = :'c';", "c", config));
+                string body = Path.Combine(Support.TempDir(), "body.pdf");
+                File.WriteAllBytes(body, Stored(service, Psql("SELECT FileNameMD5 FROM InboxMailFile f JOIN InboxMail m ON m.id = f.MailID WHERE m.MailConfigID = :'c';", "c", config)));
+                var pdftotext = Process.Start(new ProcessStartInfo("pdftotext", body + " -") { UseShellExecute = false, RedirectStandardOutput = true });
+                Assert.Contains("Satır 1\n<Ek> Satır 2", pdftotext.StandardOutput.ReadToEnd());
             }
         }
 

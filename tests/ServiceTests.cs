@@ -163,6 +163,24 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void AControlPortInUseAtTheStartIsTakenOnceItIsFree()
+        {
+            var host = new ServiceHost();
+            var holder = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Any, host.Port);
+            holder.Start();
+            using (var service = host.Start())
+            {
+                Thread.Sleep(3000);
+                holder.Stop();
+                string reply = "";
+                for (int i = 0; i < 30 && reply == ""; i++, Thread.Sleep(500))
+                    try { reply = service.Command("status EdysFax"); }
+                    catch (Exception e) when (e is SocketException || e is IOException) { }
+                Assert.Equal("True|0", reply);
+            }
+        }
+
+        [Fact]
         public void AConfigWithBadValuesIsRefusedWithEveryBadKeyListed()
         {
             var host = new ServiceHost().Set("ServicePort", "80").Set("FaxWait", "soon").Set("EDir", "/no/such/folder/").Set("IndexOn", "yes");

@@ -79,6 +79,31 @@ namespace Backend.Tests
                 service.Start();
                 for (int i = 0; i < 40 && Row(valid) == "1|0"; i++) Thread.Sleep(500);
                 Assert.Equal("1|1", Row(valid));
+
+                // A helper that closes the connection before its header ends, then one that
+                // closes before the payload it announced.
+                var helper = new TcpListener(System.Net.IPAddress.Loopback, int.Parse(service.Folder("ImzaTakipPort")));
+                helper.Start();
+                new Thread(() =>
+                {
+                    try
+                    {
+                        foreach (string reply in new[] { "3", "3|+OK||5|0#ab" })
+                            using (TcpClient client = helper.AcceptTcpClient())
+                            {
+                                // the request is read first: header, then the file it announces
+                                var stream = client.GetStream();
+                                string header = "";
+                                for (int b; (b = stream.ReadByte()) != '#';) header += (char)b;
+                                for (int left = int.Parse(header.Split('|')[3]); left > 0; left--) stream.ReadByte();
+                                stream.Write(System.Text.Encoding.ASCII.GetBytes(reply), 0, reply.Length);
+                            }
+                    }
+                    catch (SocketException) { }
+                }) { IsBackground = true }.Start();
+                for (int i = 0; i < 60 && Row(valid) != "1|3"; i++) Thread.Sleep(500);
+                helper.Stop();
+                Assert.Equal("1|3", Row(valid));
             }
         }
     }

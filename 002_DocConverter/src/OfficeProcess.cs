@@ -305,6 +305,8 @@ namespace DocConverter
                     xRemoteDesktop = null;
                     GC.Collect();
 
+                    if (myProcess != null)
+                        myProcess.Dispose();
                     myProcess = new Process();
                     if (Program.DebugMode)
                     {
@@ -362,6 +364,8 @@ namespace DocConverter
                             Console.WriteLine("err:-01");
                         }
                     }
+                    if (!this.ready)
+                        startErrCount++;
                 }
                 catch (Exception e)
                 {
@@ -464,8 +468,17 @@ namespace DocConverter
                             {
                                 if (IsOffice(process))
                                 {
-                                    process.Kill();
+                                    // A process that has ended meanwhile, or that belongs to
+                                    // another user, can't be killed; the recovery goes on.
+                                    try
+                                    {
+                                        process.Kill();
+                                    }
+                                    catch
+                                    {
+                                    }
                                 }
+                                process.Dispose();
                             }
                             RestartProcess();
                             System.Threading.Thread.Sleep(1000);
@@ -479,9 +492,11 @@ namespace DocConverter
                                 }
                             }
                         }
-                        // This also runs for the main instance right after the restart above, so
-                        // the main process is started a second time.
-                        RestartProcess();
+                        // The main instance was restarted above; a sub-instance restarts here.
+                        else
+                        {
+                            RestartProcess();
+                        }
                     }
                     System.Threading.Thread.Sleep(1000);
                     GC.Collect();

@@ -62,7 +62,14 @@ namespace DocConverter
                 {
                     if (OfficeProcess.IsOffice(officeList[i]))
                     {
-                        officeList[i].Kill();
+                        // One that has ended meanwhile, or that belongs to another user, can't be killed.
+                        try
+                        {
+                            officeList[i].Kill();
+                        }
+                        catch
+                        {
+                        }
                     }
                 }
 
@@ -624,7 +631,7 @@ namespace DocConverter
                 ServException.WriteLog("OfficeProccesor >> Null or empty path passed to OpenOffice", true);
                 throw new NullReferenceException("Null or empty path passed to OpenOffice");
             }
-            return string.Format("file:///{0}", file.Replace(@"\", "/"));
+            return string.Format("file:///{0}", file.Replace(@"\", "/").Replace("%", "%25").Replace("#", "%23"));
         }
 
         public static byte[] ConvertPdf(byte[] bytes, string Ext)
@@ -653,8 +660,10 @@ namespace DocConverter
                 oParam[1].Value = new uno.Any(typeof(XInputStream), new XInputStreamWrapper(inputStream));
                 if (oParam.Length > 2)
                 {
+                    // filterList holds MIME types, so the extension's type goes as the
+                    // MediaType hint; a filter name would have to be an office filter's.
                     oParam[2] = new PropertyValue();
-                    oParam[2].Name = "FilterName";
+                    oParam[2].Name = "MediaType";
                     oParam[2].Value = new uno.Any(Ext1);
                 }
 
@@ -756,8 +765,10 @@ namespace DocConverter
                 oParam[1].Value = new uno.Any(typeof(XInputStream), new XInputStreamWrapper(inputStream));
                 if (oParam.Length > 2)
                 {
+                    // filterList holds MIME types, so the extension's type goes as the
+                    // MediaType hint; a filter name would have to be an office filter's.
                     oParam[2] = new PropertyValue();
-                    oParam[2].Name = "FilterName";
+                    oParam[2].Name = "MediaType";
                     oParam[2].Value = new uno.Any(Ext1);
                 }
 
@@ -780,6 +791,7 @@ namespace DocConverter
                     oStoreProperties[1] = new PropertyValue("FilterName", 0, new Any("XHTML Draw File"), 0);
                 }
 
+                oStoreProperties[2] = new PropertyValue("Overwrite", 0, new Any(true), 0);
                 oStoreProperties[3] = new PropertyValue();
                 oStoreProperties[3].Name = "OutputStream";
                 oStoreProperties[3].Value = new uno.Any(typeof(XOutputStream), new XOutputStreamWrapper(outputStream));
@@ -790,6 +802,7 @@ namespace DocConverter
                 xStorable.storeToURL("private:stream", oStoreProperties);
                 fileByte = outputStream.ToArray();
                 oDoc.dispose();
+                oDoc = null;
                 inputStream.Dispose();
                 outputStream.Dispose();
 
@@ -820,7 +833,8 @@ namespace DocConverter
             breakProcess(process, !(fileByte == null));
             if (fileByte == null)
                 return "";
-            return System.Text.Encoding.Default.GetString(fileByte);
+            // The XHTML filters write UTF-8; the Text filter writes the system's code page.
+            return (checkEx_Text(Ext) ? System.Text.Encoding.Default : System.Text.Encoding.UTF8).GetString(fileByte);
         }
 
         public bool isAlive()

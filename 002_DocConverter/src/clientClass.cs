@@ -89,6 +89,8 @@ namespace DocConverter
             {
                 ServException.WriteLog("clientClass.run() >> " + e.Message, true);
                 Console.WriteLine(e.Message);
+                // An empty line or a failed conversion still ends the connection.
+                tcpClient.Close();
             }
         }
         /// <summary>

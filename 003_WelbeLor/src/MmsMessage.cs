@@ -78,8 +78,9 @@ namespace WelbeLor
 
             Multipart root = new Multipart("Smil");
 
-            // The SMIL document is added first so the multipart start= points at it.
-            root.Parts.Add(new ContentPart("application/smil; name=main.smil; charset=utf-8", TransferEncodingTypes.AsIs, Encoding.UTF8.GetBytes(Smil)));
+            // The SMIL document is added first so the multipart start= points at it. Its UTF-8
+            // bytes go as Base64, so characters beyond ASCII survive.
+            root.Parts.Add(new ContentPart("application/smil; name=main.smil; charset=utf-8", TransferEncodingTypes.Base64, Encoding.UTF8.GetBytes(Smil)));
             
             foreach (var attachment in Attachments)
             {

@@ -130,11 +130,11 @@ namespace dbsx
                 {
                     foreach (SQLParam Prm in Params)
                     {
-                        // AddWithValue with null leaves the parameter value as CLR null, not
-                        // DBNull.Value.
+                        // A null value is sent as DBNull.Value, the database NULL; a CLR null
+                        // would not be sent at all.
                         if (Prm.Value == null)
                         {
-                            Cmdtab.Parameters.AddWithValue(Prm.Param, null);
+                            Cmdtab.Parameters.AddWithValue(Prm.Param, DBNull.Value);
                         }
                         else if (Prm.Value is string)
                         {
@@ -277,7 +277,7 @@ namespace dbsx
                 finally
                 {
                     if( Cmdtab != null )
-                        scon.Dispose();
+                        Cmdtab.Dispose();
                     if( scon != null )
                     scon.Close();
                 }
@@ -299,7 +299,7 @@ namespace dbsx
                 {
                     if (Prm.Value == null)
                     {
-                        Cmdtab.Parameters.AddWithValue(Prm.Param, null);
+                        Cmdtab.Parameters.AddWithValue(Prm.Param, DBNull.Value);
                     }
                     else if (Prm.Value is string)
                     {
@@ -337,11 +337,15 @@ namespace dbsx
                     {
                         Cmdtab.Parameters.Add(Prm.Param, SqlDbType.Text).Value = (Prm.Value as System.Text.StringBuilder).ToString();
                     }
+                    else if (Prm.Value is System.Xml.XmlNode)
+                    {
+                        Cmdtab.Parameters.Add(Prm.Param, SqlDbType.Xml).Value = (Prm.Value as System.Xml.XmlNode).OuterXml;
+                    }
                     else
                     {
-                        // Unlike in ExcQuery, XmlNode has no branch here, and the value is
-                        // assigned as is instead of as its ToString() text.
-                        Cmdtab.Parameters.Add(Prm.Param, SqlDbType.VarChar).Value = Prm.Value;
+                        // As in ExcQuery, any other type, such as decimal or Guid, is sent as its
+                        // ToString() text.
+                        Cmdtab.Parameters.Add(Prm.Param, SqlDbType.VarChar).Value = Prm.Value.ToString();
                     }
                 }
 
@@ -393,7 +397,7 @@ namespace dbsx
                 finally
                 {
                     if (Cmdtab != null)
-                        scon.Dispose();
+                        Cmdtab.Dispose();
 
                     if (Dr != null)
                     {

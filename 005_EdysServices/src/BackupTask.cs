@@ -90,7 +90,7 @@ namespace EdysServices
                               " SHA512 : " + hash +
                               " Dosya Kopyalama deneme Sayısı : " + tryCount, false);
 
-                    exc.Append("Dosyanın daha önce yedek dosyada var ve aynı değere eşit olduğundan dosya kopyalamaya gerek kalmadı." + "\r\n" +
+                    lock (exc) exc.Append("Dosyanın daha önce yedek dosyada var ve aynı değere eşit olduğundan dosya kopyalamaya gerek kalmadı." + "\r\n" +
                               "Kaynak Dosya : " + from.FullName +
                               " Dosya Uzunluğu : " + from.Length +
                               " SHA512 : " + hash +
@@ -106,7 +106,7 @@ namespace EdysServices
                               " SHA512 : " + hash +
                               " Dosya Kopyalama deneme Sayısı : " + tryCount, false);
 
-                    exc.Append("Dosyanın daha önce yedek dosyada var fakat aynı değere eşit olmadığından dosya kopyalama işlemi gerçekleştirilecek." + "\r\n" +
+                    lock (exc) exc.Append("Dosyanın daha önce yedek dosyada var fakat aynı değere eşit olmadığından dosya kopyalama işlemi gerçekleştirilecek." + "\r\n" +
                               "Kaynak Dosya : " + from.FullName +
                               " Dosya Uzunluğu : " + from.Length +
                               " SHA512 : " + hash +
@@ -139,7 +139,7 @@ namespace EdysServices
                           " Dosya Uzunluğu : " + from.Length +
                           " Dosya Kopyalama deneme Sayısı : " + tryCount, false);
 
-                exc.Append("Dosyanın daha önce yedek dosyada var ve aynı değere eşit olduğundan dosya kopyalamaya gerek kalmadı." + "\r\n" +
+                lock (exc) exc.Append("Dosyanın daha önce yedek dosyada var ve aynı değere eşit olduğundan dosya kopyalamaya gerek kalmadı." + "\r\n" +
                           "Kaynak Dosya : " + from.FullName +
                           " Dosya Uzunluğu : " + from.Length +
                           " Dosya Kopyalama deneme Sayısı : " + tryCount + "\r\n");
@@ -167,7 +167,7 @@ namespace EdysServices
                           " Dosya Uzunluğu : " + from.Length +
                           " Dosya Kopyalama deneme Sayısı : " + tryCount, false);
 
-                exc.Append("Dosyanın daha önce yedek dosyada var ve aynı değere eşit olduğundan dosya kopyalamaya gerek kalmadı." + "\r\n" +
+                lock (exc) exc.Append("Dosyanın daha önce yedek dosyada var ve aynı değere eşit olduğundan dosya kopyalamaya gerek kalmadı." + "\r\n" +
                           "Kaynak Dosya : " + from.FullName +
                           " Dosya Uzunluğu : " + from.Length +
                           " Dosya Kopyalama deneme Sayısı : " + tryCount + "\r\n");
@@ -176,12 +176,11 @@ namespace EdysServices
             }
             else
             {
-                // The upload result is ignored. The method always returns true, so FTP copies are
-                // counted as successful even when WriteFiletoFTP returns false.
-                WriteFiletoFTP(from.FullName, to);
+                // The upload's result is the copy's, so a failed upload is tried again.
+                Boolean written = WriteFiletoFTP(from.FullName, to);
 
                 System.GC.Collect();
-                return true;
+                return written;
             }
 
 
@@ -190,7 +189,8 @@ namespace EdysServices
         /// <summary>
         /// Copies one folder recursively. Files in each folder are copied in parallel, up to
         /// BackupThreadCount at a time, and each file gets up to five attempts. Every attempt
-        /// appends to the shared exc builder, which is then stored with the database record.
+        /// appends to the shared exc builder (under its lock), which is then stored with the
+        /// database record.
         /// </summary>
         private void startFilesBackup(DirectoryInfo dirInfo, int BackupThreadCount, Boolean BackupControlHash, String FolderName, ref Int32 filesCount, ref Int64 filesSize, StringBuilder exc, Boolean isFTP)
         {
@@ -273,7 +273,7 @@ namespace EdysServices
                                         " Dosya Uzunluğu : " + fileInfo.Length +
                                         " SHA512 : " + hash, true);
 
-                            exc.Append("Dosya Kopyalama İzni olmadığıdan dosya kopyalanamadı." + "\r\n" +
+                            lock (exc) exc.Append("Dosya Kopyalama İzni olmadığıdan dosya kopyalanamadı." + "\r\n" +
                                     "Kaynak Dosya : " + fileInfo.FullName +
                                     " Dosya Uzunluğu : " + fileInfo.Length +
                                     " SHA512 : " + hash + "\r\n");
@@ -292,7 +292,7 @@ namespace EdysServices
                         WriteLog("Dosya Kopyalama Başarılı\n" +
                                 "Kaynak Dosya : " + fileInfo.FullName, false);
 
-                        exc.Append("Dosya Kopyalama Başarılı." + "\r\n" +
+                        lock (exc) exc.Append("Dosya Kopyalama Başarılı." + "\r\n" +
                                 "Kaynak Dosya : " + fileInfo.FullName +
                                 " Dosya Uzunluğu : " + fileInfo.Length +
                                 " SHA512 : " + hash + "\r\n");
@@ -306,7 +306,7 @@ namespace EdysServices
                                     " Dosya Uzunluğu : " + fileInfo.Length +
                                     " SHA512 : " + hash, true);
 
-                        exc.Append("Kopyalama Sırasında Hata oluştu 10 ms sonra tekrar denenecek" + "\r\n" +
+                        lock (exc) exc.Append("Kopyalama Sırasında Hata oluştu 10 ms sonra tekrar denenecek" + "\r\n" +
                                     "Kaynak Dosya : " + fileInfo.FullName +
                                     " Dosya Uzunluğu : " + fileInfo.Length +
                                     " SHA512 : " + hash + "\r\n");
@@ -317,7 +317,7 @@ namespace EdysServices
 
                 if (ok == false)
                 {
-                    exc.Append("#Kopyalama Gerçekleştirilemedi >> " +
+                    lock (exc) exc.Append("#Kopyalama Gerçekleştirilemedi >> " +
                                 "Kaynak Dosya : " + fileInfo.FullName +
                                 " Dosya Uzunluğu : " + fileInfo.Length +
                                 " SHA512 : " + hash + "\r\n");
@@ -376,6 +376,8 @@ namespace EdysServices
             while (backupInfo.isActive && backupInfo.startTime < DateTime.Now && backupInfo.finishTime > DateTime.Now)
             {
 
+                // Declared outside the try, so a failed pass still releases its share connection.
+                NetworkShareAccesser networkShareAccesser = null;
                 //Task'ın aktif olup olmadığı kontrol ediliyor.
                 try
                 {
@@ -437,7 +439,7 @@ namespace EdysServices
                     {
                         //gerekli formatlar için kaynağa göre değiştiriliyor.
                         String VirtualFile = convertDateTimeFormat(backupInfo.filename, _current);
-                        NetworkShareAccesser networkShareAccesser = null;
+                        networkShareAccesser = null;
                         // Any destination that starts with "ftp" (case ignored) is treated as FTP.
                         // A network share is only connected when a remote, a username and a
                         // password are all non-empty.
@@ -662,6 +664,7 @@ namespace EdysServices
                 }
                 catch (Exception exv)
                 {
+                    if (networkShareAccesser != null) networkShareAccesser.Dispose();
                     if (exv is ThreadInterruptedException || exv is ThreadAbortException)
                     {
                         WriteLog("Backup Task Durduruldu.", true);
@@ -798,8 +801,10 @@ namespace EdysServices
             }
             try
             {
-                // The request is always aborted to release the connection. If the Uri failed to
-                // parse, ftpRequest is null, and the resulting exception is swallowed.
+                // The local file is released on failure too. The request is always aborted to
+                // release the connection. If the Uri failed to parse, ftpRequest is null, and the
+                // resulting exception is swallowed.
+                if (ftpstream != null) ftpstream.Close();
                 ftpRequest.Abort();
             }
             catch (Exception exv)
@@ -898,13 +903,13 @@ namespace EdysServices
         }
 
         /// <summary>
-        /// Starts at true and becomes false only when the server says "file unavailable". Network
-        /// errors and other replies therefore count as existing. The successful response is not
-        /// disposed before Abort.
+        /// True only when the server answers the file's size. Network errors and other replies
+        /// count as missing, so the file is uploaded. The successful response is not disposed
+        /// before Abort.
         /// </summary>
         private Boolean FtpFileExists(String file)
         {
-            Boolean closed = true;
+            Boolean closed = false;
 
             FtpWebRequest ftpRequest = null;
             try
@@ -921,6 +926,7 @@ namespace EdysServices
 
 
                 FtpWebResponse response = (FtpWebResponse)ftpRequest.GetResponse();
+                closed = true;
             }
             catch (WebException ex)
             {

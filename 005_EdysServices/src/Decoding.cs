@@ -66,13 +66,12 @@ namespace EdysServices
                         }
                         encode = Encoding.UTF8;
                     }
-                    // The mode letter is compared with its case kept, so a lowercase "b" or "q"
-                    // leaves converted empty and the encoded word is removed.
-                    if (items[1].Equals("B"))
+                    // The mode letter is compared without case, as "b" and "q" are allowed too.
+                    if (items[1].Equals("B", StringComparison.OrdinalIgnoreCase))
                     {
                         converted = encode.GetString(Convert.FromBase64String(items[2]));
                     }
-                    else if (items[1].Equals("Q"))
+                    else if (items[1].Equals("Q", StringComparison.OrdinalIgnoreCase))
                     {
                         converted = reEditBytes(items[2], encode);
                     }
@@ -88,7 +87,9 @@ namespace EdysServices
                 }
                 else
                 {
-                    currentStart = currentStart + 1;
+                    // With no closing marker this is no encoded word: the scan goes on after its
+                    // opening marker.
+                    currentStart = end + 2;
                 }
             }
             if (!hasUnknowChar)

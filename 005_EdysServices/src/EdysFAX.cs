@@ -155,6 +155,7 @@ namespace EdysServices
                                     imageContent = imageStrm.ToArray();
                                 }
                             }
+                            Image.Dispose();
 
                             // The source file is removed only after a successful upload. If the
                             // service rejects it, the file stays and is tried again on the next

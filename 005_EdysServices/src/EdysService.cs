@@ -369,7 +369,7 @@ namespace EdysServices
             {
                 ConfigWarning = ConfigWarning.Insert(ConfigWarning.Length, "FaxWait -> girilen değer config dosyasında yok yada hatalı.\r\n");
             }
-            else if (tmp_FaxWait < 10000)
+            else if (tmp_FaxWait < 1000)
             {
                 ConfigWarning = ConfigWarning.Insert(ConfigWarning.Length, "FaxWait -> girilen değer en az 1000 ms olmalı.\r\n");
             }

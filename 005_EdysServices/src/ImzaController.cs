@@ -188,7 +188,8 @@ namespace EdysServices
             string rawValueString = "";
             // The reply header is read one byte at a time up to '#', which leaves the payload
             // bytes in the stream for the length-driven reads below.
-            while ((_oneByte = networkStream.ReadByte()) != '#')
+            // A connection that ends (-1) before the '#' ends the header too.
+            while ((_oneByte = networkStream.ReadByte()) != '#' && _oneByte != -1)
                 rawValueString += (char)_oneByte;
 
             String[] regularValues = rawValueString.Split('|');
@@ -211,6 +212,7 @@ namespace EdysServices
                     // declared length is filled, because one Read can return fewer bytes than
                     // requested. Example: 2500 bytes need at least three reads (1024, 1024, 452).
                     recivedSize = networkStream.Read(bytes, recivedCount, recivedCount + 1024 >= bytes.Length ? bytes.Length - recivedCount : 1024);
+                    if (recivedSize == 0) throw new EndOfStreamException("The connection ended before the payload did.");
                     recivedCount += recivedSize;
                 }
                 while (recivedCount != bytesLength);
@@ -223,6 +225,7 @@ namespace EdysServices
                 do
                 {
                     recivedSize = networkStream.Read(bytes2, recivedCount, recivedCount + 1024 >= bytes2.Length ? bytes2.Length - recivedCount : 1024);
+                    if (recivedSize == 0) throw new EndOfStreamException("The connection ended before the payload did.");
                     recivedCount += recivedSize;
                 }
                 while (recivedCount != bytes2Length);

@@ -126,7 +126,8 @@ namespace EdysServices
             string rawValueString = "";
             if (EdysService.DebugMode)
                 WriteLog("sendMessage_0", false);
-            while ((_oneByte = networkStream.ReadByte()) != '#')
+            // A connection that ends (-1) before the '#' ends the header too.
+            while ((_oneByte = networkStream.ReadByte()) != '#' && _oneByte != -1)
                 rawValueString += (char)_oneByte;
             if (EdysService.DebugMode)
                 WriteLog("sendMessage_1: rawValueString=" + rawValueString, false);
@@ -149,6 +150,7 @@ namespace EdysServices
                 do
                 {
                     recivedSize = networkStream.Read(bytes, recivedCount, recivedCount + 1024 >= bytes.Length ? bytes.Length - recivedCount : 1024);
+                    if (recivedSize == 0) throw new EndOfStreamException("The connection ended before the payload did.");
                     recivedCount += recivedSize;
                 }
                 while (recivedCount != bytesLength);
@@ -163,6 +165,7 @@ namespace EdysServices
                 do
                 {
                     recivedSize = networkStream.Read(bytes2, recivedCount, recivedCount + 1024 >= bytes2.Length ? bytes2.Length - recivedCount : 1024);
+                    if (recivedSize == 0) throw new EndOfStreamException("The connection ended before the payload did.");
                     recivedCount += recivedSize;
                 }
                 while (recivedCount != bytes2Length);
@@ -210,7 +213,8 @@ namespace EdysServices
                 if (name == "java.exe" || name == "java")
                 {
                     string wmiQuery = string.Format("select CommandLine, ProcessId from Win32_Process where Name='java.exe'");
-                    ManagementObjectCollection retObjectCollection = new ManagementObjectSearcher(wmiQuery).Get();
+                    using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(wmiQuery))
+                    using (ManagementObjectCollection retObjectCollection = searcher.Get())
                     foreach (ManagementObject retObject in retObjectCollection)
                     {
                         // IndexOf > 1 requires the jar name to appear after the first two

@@ -110,6 +110,8 @@ namespace EdysServices
                     // Only an interrupt or abort ends the thread; any other error waits 5 minutes
                     // and restarts the loop, rollback included.
                     if (ex is ThreadInterruptedException || ex is ThreadAbortException) {
+                        // A stop in the middle of reading still closes the POP3 connection.
+                        try { pop3MimeClient.Disconnect(); } catch (Exception) { }
                         WriteLog("MailReader Durduruldu", true);
                         break;
                     }
@@ -185,6 +187,7 @@ namespace EdysServices
         }
         public bool readMails(MimeClient pop3MimeClient) {
 
+            bool allRead = true;
             try {
                 Dictionary<int, string> messagesList = pop3MimeClient.getUniqueList();
 
@@ -231,9 +234,9 @@ namespace EdysServices
 
                             WriteLog("Sistemde Mail Okuma Problemi MailID=" + i + " UniqueID=" + messagesList[i] + "\nEX:" + exC.Message, true);
 
-                            // One failing message ends this pass; messages after it in the list
-                            // wait for the next poll.
-                            return false;
+                            // A failing message is left for the next poll; the messages after
+                            // it are still read in this pass.
+                            allRead = false;
                         }
                     }
 
@@ -246,7 +249,7 @@ namespace EdysServices
                 return false;
             }
 
-            return true;
+            return allRead;
         }
         /* Body'lerin ayrıştırılmasında kullanılacak. */
         private void mailBodyProcess(ExMailMessage root, MailBody mailBody) {
@@ -287,7 +290,9 @@ namespace EdysServices
                 // Only the first non-empty text/plain and first non-empty text/html part are kept;
                 // the has flags make later parts of the same type be ignored.
                 if (!mailBody.hasTXT && root.ContentType.MediaType.Equals("text/plain") && !root.Body.Trim().Equals("")) { // TXT Body bulundu
-                    mailBody.fileTXT = ASCIIEncoding.UTF8.GetBytes(root.Body);
+                    // The text goes to the HTML converter escaped and preformatted, so its line
+                    // breaks and angle brackets stay as written.
+                    mailBody.fileTXT = ASCIIEncoding.UTF8.GetBytes("<pre>" + System.Net.WebUtility.HtmlEncode(root.Body) + "</pre>");
                     mailBody.hasTXT = true;
                     // A text part has no children, so recursion stops here.
                     return;
@@ -387,8 +392,7 @@ namespace EdysServices
 
             if (mailBody.hasHTML) {
                 // HTML is preferred; the text body is used only when no HTML part was found, and
-                // its plain bytes also go through the HTML converter. A mail with neither stores
-                // no body file.
+                // it too goes through the HTML converter. A mail with neither stores no body file.
                 if (!insertMailAttachToDB(MailID, "BodyHTML.pdf", "pdf", ConvertToPDF(mailBody.fileHTML), true))
                     return false;
             } else if (mailBody.hasTXT) // body de bir şey yoksa hiçbirşey store etme...

@@ -54,6 +54,9 @@ namespace EdysServices
         {
             WriteLog("checkConfig(" + configID + "," + configVer + ")", false);
 
+            // A failure is retried in this loop, not by a new call, so a long outage does not
+            // deepen the stack.
+            while (true)
             try
             {
                 if (mailConfigList.ContainsKey(configID))
@@ -85,7 +88,7 @@ namespace EdysServices
                         mailConfigList[configID].EmlHostname = okc[8].ToString();
                         // Storing the new version here means the next row with the same version
                         // skips the reload.
-                        mailConfigList[configID].ConfigVer = Convert.ToInt32(okc[9]);
+                        mailConfigList[configID].ConfigVer = okc[9] == DBNull.Value ? 0 : Convert.ToInt32(okc[9]);
                         mailConfigList[configID].EmlSendssl = Convert.ToBoolean(okc[10]);
                         okc = null;
                         dbs.ClearParams();
@@ -118,7 +121,7 @@ namespace EdysServices
                     ea.Emltemplate = oknc[6].ToString();
                     ea.max_retry = Convert.ToInt16(oknc[7]);
                     ea.EmlHostname = oknc[8].ToString();
-                    ea.ConfigVer = Convert.ToInt32(oknc[9]);
+                    ea.ConfigVer = oknc[9] == DBNull.Value ? 0 : Convert.ToInt32(oknc[9]);
                     ea.EmlSendssl = Convert.ToBoolean(oknc[10]);
 
                     mailConfigList.Add(configID, ea);
@@ -145,10 +148,9 @@ namespace EdysServices
                 else
                 {
                     WriteLog("DB bağlantı problemi 10sn sonra tekrar denenecek.", true);
+                    // Retries every 10 seconds with no limit, so a long outage keeps this call
+                    // blocked.
                     Thread.Sleep(10000);
-                    // Retries recursively every 10 seconds with no limit, so a long outage keeps
-                    // this call blocked and deepens the stack on each attempt.
-                    return checkConfig(configID, configVer);
                 }
             }
         }
@@ -273,15 +275,25 @@ namespace EdysServices
                             _last_Evrak_Konu = ok[7].ToString();
                             _last_Evrak_No = ok[8].ToString();
                             _last_Tarih = ok[9].ToString();
-                            // A missing config id falls back to config 1.
-                            _emlCnfId = ok[12] == null ? 1 : Convert.ToInt32(ok[12]);
-                            // Here the version is tested against the text "NULL" rather than
-                            // against null.
-                            _emlCnfVers = ok[13].ToString() == "NULL" ? 0 : Convert.ToInt32(ok[13]);
+                            // A missing config id falls back to config 1, a missing version to 0.
+                            _emlCnfId = ok[12] == null || ok[12] == DBNull.Value ? 1 : Convert.ToInt32(ok[12]);
+                            _emlCnfVers = ok[13] == null || ok[13] == DBNull.Value ? 0 : Convert.ToInt32(ok[13]);
                             _info_eml = Convert.ToBoolean(ok[14]);
 
                             // veritabanındaki mail config bilgilerini kontrol et ve güncelle.
-                            checkConfig(_emlCnfId, _emlCnfVers);
+                            // Without its settings the row can't be sent: it is marked failed, so
+                            // the rows after it are not held up.
+                            if (!checkConfig(_emlCnfId, _emlCnfVers))
+                            {
+                                dbs.ClearParams();
+                                dbs.NewParam("@tblType", 2);
+                                dbs.NewParam("@recordID", Convert.ToInt32(ok[3]));
+                                dbs.NewParam("@sendErr", true);
+                                dbs.NewParam("@xLog", "#Gönderilemedi");
+                                dbs.NewParam("@cnfId", _emlCnfId);
+                                dbs.ExcQuery("uSmsEmail2x", SQLReturnType.NONE, SQLExcType.NON_QUERY);
+                                continue;
+                            }
 
                             // Attachments from the previous message are released before a new set
                             // is built.
@@ -299,12 +311,14 @@ namespace EdysServices
                                 _fileList = null;
                             }
 
-                            if (!_info_eml)
+                            // An info mail carries the document's files only when
+                            // info_eml_incAtt is set.
+                            if (!_info_eml || EdysService.info_eml_incAtt)
                             {
                                 DataTable dta = new DataTable();
 
-                                // This branch can never be taken because _info_eml is already
-                                // false here, so the else always runs.
+                                // The check above already lets an info mail in only with
+                                // info_eml_incAtt, so the else runs here.
                                 if (_info_eml && !EdysService.info_eml_incAtt) dta = null;
                                 else
                                 {

@@ -87,10 +87,18 @@ namespace EdysServices
         public void ServiceServer()
         {
             // The listener binds to every local address on the configured port. If the port is
-            // already in use, Start throws on this thread, the thread ends, and the supervisor
-            // tries again on its next 5-second pass.
+            // already in use, Start throws, the thread ends, and the supervisor tries again on its
+            // next 5-second pass.
             serverSocket = new TcpListener(EdysService.ServicePort);
-            serverSocket.Start();
+            try
+            {
+                serverSocket.Start();
+            }
+            catch (SocketException exc)
+            {
+                WriteLog("ServiceServer Başlatılamadı. Kritik Hata : " + exc.Message, true);
+                return;
+            }
 
             // The loop runs until an interrupt arrives. Each accepted connection is handed to its
             // own ServiceClient, so this loop never waits on a client's traffic.
@@ -961,9 +969,9 @@ namespace EdysServices
                         try
                         {
                             edysFax.stop();
-                            // The On flag is cleared here and set again only once the new instance
-                            // exists. If the restart fails, the flag stays false, and startControl
-                            // in this same pass will not try to start the worker again.
+                            // The On flag is cleared here and set again just before the new
+                            // instance is made, so a restart that fails is tried again by
+                            // startControl.
                             EdysService.FaxOn = false;
                             WriteLog("EdysFax Servisi Durduruldu", true);
                         }
@@ -980,8 +988,8 @@ namespace EdysServices
                 {
                     try
                     {
-                        edysFax = new EdysFax();
                         EdysService.FaxOn = true;
+                        edysFax = new EdysFax();
                         WriteLog("EdysFax Servisi Başlatıldı", true);
 
                     }
@@ -997,8 +1005,8 @@ namespace EdysServices
                     {
                         try
                         {
-                            edysFax = new EdysFax();
                             EdysService.FaxOn = true;
+                            edysFax = new EdysFax();
                             WriteLog("EdysFax Servisi Başlatıldı", true);
                         }
                         catch (Exception exc)
@@ -1037,8 +1045,8 @@ namespace EdysServices
                 {
                     try
                     {
-                        imzaController = new ImzaController();
                         EdysService.ImzaControllerOn = true;
+                        imzaController = new ImzaController();
                         WriteLog("EdysImzaController Servisi Başlatıldı", true);
 
                     }
@@ -1054,8 +1062,8 @@ namespace EdysServices
                     {
                         try
                         {
-                            imzaController = new ImzaController();
                             EdysService.ImzaControllerOn = true;
+                            imzaController = new ImzaController();
                             WriteLog("EdysImzaController Servisi Başlatıldı", true);
                         }
                         catch (Exception exc)
@@ -1093,8 +1101,8 @@ namespace EdysServices
                 {
                     try
                     {
-                        mailReaderControl = new MailReaderControl();
                         EdysService.MailReceiverOn = true;
+                        mailReaderControl = new MailReaderControl();
                         WriteLog("EdysMailReceiver Servisi Başlatıldı", true);
                     }
                     catch (Exception exc)
@@ -1109,8 +1117,8 @@ namespace EdysServices
                     {
                         try
                         {
-                            mailReaderControl = new MailReaderControl();
                             EdysService.MailReceiverOn = true;
+                            mailReaderControl = new MailReaderControl();
                             WriteLog("EdysMailReceiver Servisi Başlatıldı", true);
                         }
                         catch (Exception exc)
@@ -1148,8 +1156,8 @@ namespace EdysServices
                 {
                     try
                     {
-                        mailSender = new MailSender();
                         EdysService.MailSenderOn = true;
+                        mailSender = new MailSender();
                         WriteLog("EdysMailSender Servisi Başlatıldı", true);
                     }
                     catch (Exception exc)
@@ -1164,8 +1172,8 @@ namespace EdysServices
                     {
                         try
                         {
-                            mailSender = new MailSender();
                             EdysService.MailSenderOn = true;
+                            mailSender = new MailSender();
                             WriteLog("EdysMailSender Servisi Başlatıldı", true);
                         }
                         catch (Exception exc)
@@ -1203,8 +1211,8 @@ namespace EdysServices
                 {
                     try
                     {
-                        smsSender = new SmsSender();
                         EdysService.SmsSenderOn = true;
+                        smsSender = new SmsSender();
                         WriteLog("EdysSmsSender Servisi Controller Başlatıldı", true);
                     }
                     catch (Exception exc)
@@ -1219,8 +1227,8 @@ namespace EdysServices
                     {
                         try
                         {
-                            smsSender = new SmsSender();
                             EdysService.SmsSenderOn = true;
+                            smsSender = new SmsSender();
                             WriteLog("EdysSmsSender Servisi Controller Başlatıldı", true);
                         }
                         catch (Exception exc)
@@ -1257,8 +1265,8 @@ namespace EdysServices
                 {
                     try
                     {
-                        jConverterController = new JConverterController();
                         EdysService.DocConverterOn = true;
+                        jConverterController = new JConverterController();
                         WriteLog("EdysJConverter Servisi Başlatıldı", true);
                     }
                     catch (Exception exc)
@@ -1273,8 +1281,8 @@ namespace EdysServices
                     {
                         try
                         {
-                            jConverterController = new JConverterController();
                             EdysService.DocConverterOn = true;
+                            jConverterController = new JConverterController();
                             WriteLog("EdysJConverter Servisi Başlatıldı", true);
                         }
                         catch (Exception exc)
@@ -1312,8 +1320,8 @@ namespace EdysServices
                 {
                     try
                     {
-                        imzaTakipController = new ImzaTakipController();
                         EdysService.ImzaTakipOn = true;
+                        imzaTakipController = new ImzaTakipController();
                         WriteLog("EdysImzaTakip Servisi Başlatıldı", true);
                     }
                     catch (Exception exc)
@@ -1328,8 +1336,8 @@ namespace EdysServices
                     {
                         try
                         {
-                            imzaTakipController = new ImzaTakipController();
                             EdysService.ImzaTakipOn = true;
+                            imzaTakipController = new ImzaTakipController();
                             WriteLog("EdysImzaTakip Servisi Başlatıldı", true);
                         }
                         catch (Exception exc)
@@ -1367,8 +1375,8 @@ namespace EdysServices
                 {
                     try
                     {
-                        indexServices = new IndexServices();
                         EdysService.IndexOn = true;
+                        indexServices = new IndexServices();
                         WriteLog("EdysIndex Servisi Başlatıldı", true);
                     }
                     catch (Exception exc)
@@ -1383,8 +1391,8 @@ namespace EdysServices
                     {
                         try
                         {
-                            indexServices = new IndexServices();
                             EdysService.IndexOn = true;
+                            indexServices = new IndexServices();
                             WriteLog("EdysIndex Servisi Başlatıldı", true);
                         }
                         catch (Exception exc)
@@ -1421,8 +1429,8 @@ namespace EdysServices
                 {
                     try
                     {
-                        edysBackup = new EdysBackup();
                         EdysService.BackupOn = true;
+                        edysBackup = new EdysBackup();
                         WriteLog("EdysBackup Servisi Başlatıldı", true);
                     }
                     catch (Exception exc)
@@ -1437,8 +1445,8 @@ namespace EdysServices
                     {
                         try
                         {
-                            edysBackup = new EdysBackup();
                             EdysService.BackupOn = true;
+                            edysBackup = new EdysBackup();
                             WriteLog("EdysBackup Servisi Başlatıldı", true);
                         }
                         catch (Exception exc)
@@ -1475,8 +1483,8 @@ namespace EdysServices
                 {
                     try
                     {
-                        documentLiquidation = new DocumentLiquidation();
                         EdysService.LiquidationOn = true;
+                        documentLiquidation = new DocumentLiquidation();
                         WriteLog("EdysLiquidation Servisi Servisi Başlatıldı", true);
                     }
                     catch (Exception exc)
@@ -1491,8 +1499,8 @@ namespace EdysServices
                     {
                         try
                         {
-                            documentLiquidation = new DocumentLiquidation();
                             EdysService.LiquidationOn = true;
+                            documentLiquidation = new DocumentLiquidation();
                             WriteLog("EdysLiquidation Servisi Servisi Başlatıldı", true);
                         }
                         catch (Exception exc)
@@ -1580,9 +1588,10 @@ namespace EdysServices
                     try { Thread.Sleep(30000); }
                     catch (ThreadInterruptedException)
                     {
-                        // An interrupt that arrives during the 30-second back-off leaves the loop
-                        // without calling killAllService, so workers that are still running are
-                        // not stopped on this path.
+                        // An interrupt that arrives during the 30-second back-off stops the
+                        // listener and the workers too.
+                        killAllService();
+                        WriteLog("Servis-Kontrolcu durduruldu.",true);
                         break;
                     }
                 }

@@ -43,7 +43,8 @@ namespace EdysServices
 
                 xSendPackage xp = recvMessage(tcpClient.GetStream());
 
-                if (xp.username == EdysService.username && xp.password == EdysService.password)
+                // A message that is not user|pass|cmd gets the refusal.
+                if (xp != null && xp.username == EdysService.username && xp.password == EdysService.password)
                 {
 
                     String[] splt = xp.cmd.Split(' ');
@@ -348,6 +349,7 @@ namespace EdysServices
             {
                 if (ex is ThreadInterruptedException)
                     throw ex;
+                dbsx.DbaException.WriteExc("ServiceClient.run", -1, ex.Message, "");
             }
 
             try

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Security;
 using Excel2010edys.EdysWebService;
 using Microsoft.Office.Interop.Excel;
 using Microsoft.Office.Tools.Ribbon;
@@ -38,28 +39,28 @@ namespace Excel2010edys
         }
 
         /// <summary>
-        /// The element names a to p map to the globalFunctions fields in this fixed order. A null
-        /// string concatenates as empty, so an unset field gives an empty element.
+        /// The element names a to p map to the globalFunctions fields in this fixed order. Text is
+        /// XML-escaped; a null string concatenates as empty, so an unset field gives an empty element.
         /// </summary>
         private string getAllTextFormatXML()
         {
             return "<?xml version=\"1.0\"?><root><a>" +
                 globalFunctions.idkonusu + "</a><b>" +
-                globalFunctions.txtkonusu + "</b><c>" +
-                globalFunctions.drpBirim + "</c><d>" +
-                globalFunctions.txtEvrakNo + "</d><e>" +
+                SecurityElement.Escape(globalFunctions.txtkonusu) + "</b><c>" +
+                SecurityElement.Escape(globalFunctions.drpBirim) + "</c><d>" +
+                SecurityElement.Escape(globalFunctions.txtEvrakNo) + "</d><e>" +
                 globalFunctions.enox + "</e><f>" +
                 globalFunctions.enoy + "</f><g>" +
-                globalFunctions.idRecipients + "</g><h>" +
-                globalFunctions.txtRecipients + "</h><i>" +
-                globalFunctions.drpOnayci + "</i><j>" +
-                globalFunctions.txtaciklama + "</j><k>" +
-                globalFunctions.txtaciklama2 + "</k><l>" +
-                globalFunctions.gsdnkh + "</l><m>" +
-                globalFunctions.obj1x + "</m><n>" +
+                SecurityElement.Escape(globalFunctions.idRecipients) + "</g><h>" +
+                SecurityElement.Escape(globalFunctions.txtRecipients) + "</h><i>" +
+                SecurityElement.Escape(globalFunctions.drpOnayci) + "</i><j>" +
+                SecurityElement.Escape(globalFunctions.txtaciklama) + "</j><k>" +
+                SecurityElement.Escape(globalFunctions.txtaciklama2) + "</k><l>" +
+                SecurityElement.Escape(globalFunctions.gsdnkh) + "</l><m>" +
+                SecurityElement.Escape(globalFunctions.obj1x) + "</m><n>" +
                 globalFunctions.txtgidissekli + "</n><o>" +
                 globalFunctions.txtturu + "</o><p>" +
-                globalFunctions.txtkonusu_ex +
+                SecurityElement.Escape(globalFunctions.txtkonusu_ex) +
                 "</p></root>";
         }
 
@@ -98,6 +99,7 @@ namespace Excel2010edys
             frm2.ShowDialog();
             isLogin = frm2._loginOk;
             checkLogin();
+            frm2.Dispose();
         }
 
         private void button4_Click(object sender, RibbonControlEventArgs e)
@@ -116,14 +118,15 @@ namespace Excel2010edys
             Object oMissing = Type.Missing;
             try
             {
-                // If the export throws, the method returns quietly and the timer is never started,
-                // so nothing is sent.
+                // If the export throws, its error is shown and the timer is never started, so
+                // nothing is sent.
                 Globals.ThisAddIn.Application.ActiveWorkbook.ExportAsFixedFormat(paramExportFormat,
                                 fileName, paramExportQuality, paramIncludeDocProps, paramIgnorePrintAreas,
                                 paramFromPage, paramToPage, paramOpenAfterPublish, oMissing);
             }
-            catch
+            catch (Exception ex)
             {
+                form::MessageBox.Show(ex.Message);
                 return;
             }
             // The timer polls until the PDF shows up on disk. Only then does gonder run, which
@@ -193,6 +196,7 @@ namespace Excel2010edys
         {
             Ayar ayarlar = new Ayar();
             ayarlar.ShowDialog();
+            ayarlar.Dispose();
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Forms;
 using System.IO;
+using System.Security;
 using Excel2010edys;
 
 namespace Word2010edys
@@ -60,21 +61,21 @@ namespace Word2010edys
             // The single-letter tags a to p are positional, so each field must stay under its
             // letter for the page that reads this XML.
             xmlStr = "<?xml version=\"1.0\"?><root><a>" + globalFunctions.idkonusu +
-                "</a><b>" + globalFunctions.txtkonusu +
-                "</b><c>" + globalFunctions.drpBirim +
-                "</c><d>" + globalFunctions.txtEvrakNo +
+                "</a><b>" + SecurityElement.Escape(globalFunctions.txtkonusu) +
+                "</b><c>" + SecurityElement.Escape(globalFunctions.drpBirim) +
+                "</c><d>" + SecurityElement.Escape(globalFunctions.txtEvrakNo) +
                 "</d><e>" + globalFunctions.enox +
                 "</e><f>" + globalFunctions.enoy +
-                "</f><g>" + globalFunctions.idRecipients +
-                "</g><h>" + globalFunctions.txtRecipients +
-                "</h><i>" + globalFunctions.drpOnayci +
-                "</i><j>" + globalFunctions.txtaciklama +
-                "</j><k>" + globalFunctions.txtaciklama2 +
-                "</k><l>" + globalFunctions.gsdnkh +
-                "</l><m>" + globalFunctions.obj1x +
+                "</f><g>" + SecurityElement.Escape(globalFunctions.idRecipients) +
+                "</g><h>" + SecurityElement.Escape(globalFunctions.txtRecipients) +
+                "</h><i>" + SecurityElement.Escape(globalFunctions.drpOnayci) +
+                "</i><j>" + SecurityElement.Escape(globalFunctions.txtaciklama) +
+                "</j><k>" + SecurityElement.Escape(globalFunctions.txtaciklama2) +
+                "</k><l>" + SecurityElement.Escape(globalFunctions.gsdnkh) +
+                "</l><m>" + SecurityElement.Escape(globalFunctions.obj1x) +
                 "</m><n>" + globalFunctions.txtgidissekli +
                 "</n><o>" + globalFunctions.txtturu +
-                "</o><p>" + globalFunctions.txtkonusu_ex +
+                "</o><p>" + SecurityElement.Escape(globalFunctions.txtkonusu_ex) +
                 "</p></root>";
 
             return xmlStr;
@@ -119,6 +120,7 @@ namespace Word2010edys
             // ended or started inside it.
             isLogin = Form2._loginOk;
             checkLogin();
+            Form2.Dispose();
         }
 
         // Gönder
@@ -154,7 +156,7 @@ namespace Word2010edys
                 {
                     deneme = 0;
                     timer1.Enabled = false;
-                    throw new Exception("Disk okuma Hatası!");
+                    MessageBox.Show("Disk okuma Hatası!");
                 }
             }
             else
@@ -391,6 +393,7 @@ namespace Word2010edys
         {
             Ayar ayar = new Ayar();
             ayar.ShowDialog();
+            ayar.Dispose();
         }
     }
 }

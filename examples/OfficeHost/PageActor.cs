@@ -41,7 +41,9 @@ namespace OfficeHost
                 var dialog = form as Form2;
                 if (dialog == null)
                 {
-                    Messages.Add(form.GetType().Name + ": " + form.Text);
+                    // A message box is noted by its text (Mono's message box keeps it in msgbox_text).
+                    string shown = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(form) as string;
+                    Messages.Add(shown ?? form.GetType().Name + ": " + form.Text);
                     form.Close();
                     continue;
                 }
@@ -57,7 +59,9 @@ namespace OfficeHost
                         break;
                     case "/ex_gidenevrak_yenino.aspx":
                     case "/ex_gidenevrak_yeni.aspx":
-                        Answers.Add(dialog.fields(FieldsXml ?? dialog.getXml()));
+                        // Fields the page can't read are noted, and the dialog is closed.
+                        try { Answers.Add(dialog.fields(FieldsXml ?? dialog.getXml())); }
+                        catch (System.Xml.XmlException e) { Messages.Add(e.Message); dialog.close(); }
                         break;
                     default:
                         dialog.close();

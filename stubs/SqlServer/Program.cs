@@ -1,7 +1,8 @@
 // Stand-in for SQL Server, which can't be had here: a small TDS 7.4 listener on 127.0.0.1 that
 // System.Data.SqlClient logs in to (no encryption; only the users it is given, others are refused
 // with error 18456). Each RPC (stored procedure call) is handed on to the PostgreSQL function of
-// the same name with the same named parameters:
+// the same name with the same named parameters (one sent as "default", a client's CLR null, is
+// left out, so the function's default applies or the call fails as SQL Server's would):
 // a set-returning function answers a result set, one returning an integer answers the RETURN
 // status (@RETURN_VALUE), and a row whose columns are named like OUTPUT parameters answers those
 // (@RETURN_VALUE2). A failing or missing function answers an error. Plain SQL batches (SET ...)
@@ -217,6 +218,8 @@ class Session
     {
         public string Name;
         public bool Output;
+        /// <summary>Sent with the default-value flag (a client's CLR null): left out, as SQL Server uses the procedure's default.</summary>
+        public bool Default;
         public object Value;
     }
 
@@ -231,7 +234,9 @@ class Session
         while (r.Position < data.Length && data[r.Position] != 0xFF && data[r.Position] != 0x80)
         {
             var p = new Parameter { Name = r.Text(r.Byte()) };
-            p.Output = (r.Byte() & 0x01) != 0;
+            byte status = r.Byte();
+            p.Output = (status & 0x01) != 0;
+            p.Default = (status & 0x02) != 0;
             p.Value = r.Value();
             parameters.Add(p);
         }
@@ -288,7 +293,7 @@ class Session
             throw new ArgumentException("Could not find stored procedure '" + procedure + "'.");
         }
 
-        var inputs = parameters.Where(p => !p.Output).ToList();
+        var inputs = parameters.Where(p => !p.Output && !p.Default).ToList();
         using var command = Program.Database.CreateCommand("SELECT * FROM " + procedure + "(" +
             string.Join(", ", inputs.Select((p, i) => p.Name.TrimStart('@') + " => $" + (i + 1))) + ")");
         foreach (var p in inputs)

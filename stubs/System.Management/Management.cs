@@ -25,7 +25,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private readonly List<ManagementObject> items;
 
@@ -40,9 +40,12 @@ namespace System.Management
         {
             return items.GetEnumerator();
         }
+
+        /// <summary>The rows are read from /proc: nothing to release.</summary>
+        public void Dispose() { }
     }
 
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private static readonly Regex Query = new Regex(@"^\s*select\s+(?<fields>[\w\s,]+?)\s+from\s+Win32_Process\s+where\s+Name\s*=\s*'(?<name>[^']*)'\s*$", RegexOptions.IgnoreCase);
         private readonly string query;
@@ -82,6 +85,9 @@ namespace System.Management
             }
             return new ManagementObjectCollection(found);
         }
+
+        /// <summary>Nothing is held between queries: nothing to release.</summary>
+        public void Dispose() { }
 
         private static string StripExe(string name)
         {

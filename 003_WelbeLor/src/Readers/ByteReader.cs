@@ -91,17 +91,15 @@ namespace WelbeLor.Readers
                 // Check if the current position is LF ("\n")
                 if (!Eof && Peek() == 0xA)
                 {
-                    // If we're asked not to modify position, UnGET 2 times to return back
-                    // to our right position, because after a CRLFExists, if nor eaten, the
-                    // parser continues to GetNext();
+                    // If we're asked not to modify position, UnGET once to return back to
+                    // the CR, because only the CR was read (the LF was peeked), and after a
+                    // CRLFExists, if not eaten, the parser continues to GetNext();
                     if (eatEncountered)
                     {
                         GetNext();
                     }
                     else
                     {
-                        // Two steps back undo both the CR and the LF reads.
-                        UnGet();
                         UnGet();
                     }
                     return true;
