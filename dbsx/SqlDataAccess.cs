@@ -9,7 +9,7 @@ using dbsx;
 namespace dbsx
 {
 
-    public class gdba : IDisposable
+    public class SqlDataAccess : IDisposable
     {
 
         private SqlConnection scon;
@@ -18,7 +18,7 @@ namespace dbsx
 
 
 
-        public gdba()
+        public SqlDataAccess()
         {
             Params = new List<SQLParam>();
             STRCon = ConfigurationManager.ConnectionStrings["dbConn"].ConnectionString;

@@ -46,7 +46,7 @@ namespace Backend.Tests
         {
             QueueOneSms();
             int queued = int.Parse(Psql("SELECT count(*) FROM SmsEmail WHERE tblType = 1 AND status = 0;"));
-            using (var db = new gdba())
+            using (var db = new SqlDataAccess())
             {
                 db.NewParam("@tblType", 1);
                 ExType counted = db.ExcQuery("rcSmsEmail", SQLReturnType.query, 1);
@@ -70,7 +70,7 @@ namespace Backend.Tests
         {
             int recordID = QueueOneSms();
             Psql("UPDATE SmsEmail SET status = 1 WHERE recordID < :'recordID' AND tblType = 1;", "recordID", recordID.ToString());
-            using (var db = new gdba())
+            using (var db = new SqlDataAccess())
             {
                 db.NewParam("@tblType", 1);
                 db.NewParam("@lastcnf", 0);
@@ -93,7 +93,7 @@ namespace Backend.Tests
         public void FillObjFillsADataTableAndStringsSurviveTheRoundTrip()
         {
             QueueOneSms();
-            using (var db = new gdba())
+            using (var db = new SqlDataAccess())
             {
                 db.NewParam("@tblType", 1);
                 db.NewParam("@recordID", int.Parse(Psql("SELECT max(recordID) FROM SmsEmail;")));
@@ -125,9 +125,9 @@ namespace Backend.Tests
             Directory.CreateDirectory("/tmp/backend-tests/exc");
             string log = DbaException.exFile + "_" + DateTime.Today.ToString("MMyy") + ".txt";
             long before = File.Exists(log) ? new FileInfo(log).Length : 0;
-            using (var db = new gdba())
+            using (var db = new SqlDataAccess())
             {
-                typeof(gdba).GetField("STRCon", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                typeof(SqlDataAccess).GetField("STRCon", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .SetValue(db, "Data Source=127.0.0.1," + Support.FreePort() + ";User ID=edys;Password=edys;Connect Timeout=3");
                 Assert.False(db.ExcQuery("rcSmsEmail", SQLReturnType.query, 1).Err);
                 object[] values = new object[15];

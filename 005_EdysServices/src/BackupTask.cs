@@ -714,7 +714,7 @@ namespace EdysServices
             {
                 try
                 {
-                    using (dbsx.gdba db = new dbsx.gdba())
+                    using (dbsx.SqlDataAccess db = new dbsx.SqlDataAccess())
                     {
                         WriteLog("DB için istenen virtualFile :" + virtualAddress, false);
                         db.NewParam("@backupFile", virtualAddress);

@@ -59,7 +59,7 @@ namespace EdysServices
         {
             // One database helper is used for the thread's whole life. Its parameters are cleared
             // before every call because they build up between calls.
-            gdba _gDBA = new gdba();
+            SqlDataAccess _gDBA = new SqlDataAccess();
 
             while (true)
             {

@@ -22,7 +22,7 @@ namespace EdysServices
             set;
         }
 
-        private gdba dbs
+        private SqlDataAccess dbs
         {
             get;
             set;
@@ -30,7 +30,7 @@ namespace EdysServices
 
         public EdysBackup()
         {
-            dbs = new gdba();
+            dbs = new SqlDataAccess();
             backupTasks = new Dictionary<int, BackupTask>();
 
             edysBackup = new Thread(new ThreadStart(this.run));

@@ -28,7 +28,7 @@ namespace EdysServices
         {
             // One database object is reused for every call in the loop, so ClearParams must come
             // before each call to drop the parameters of the previous one.
-            dbsx.gdba db = new dbsx.gdba();
+            dbsx.SqlDataAccess db = new dbsx.SqlDataAccess();
             while (true)
             {
                 try

@@ -44,7 +44,7 @@ namespace EdysServices
         private void run()
         {
             WriteLog("Index servisi Başlatıldı", true);
-            using (gdba db = new gdba())
+            using (SqlDataAccess db = new SqlDataAccess())
             {
                 while (true)
                 {

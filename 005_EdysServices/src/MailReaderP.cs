@@ -17,13 +17,13 @@ namespace EdysServices
     {
         private Thread thread { get; set; }
         public MailReaderInfo mailReaderInfo { get; set; }
-        private gdba dbs { get; set; }
+        private SqlDataAccess dbs { get; set; }
         /// <summary>
         /// The thread starts as soon as the reader is constructed.
         /// </summary>
         public MailReader(MailReaderInfo mailReaderInfo) {
             this.mailReaderInfo = mailReaderInfo;
-            dbs = new gdba();
+            dbs = new SqlDataAccess();
             thread = new Thread(new ThreadStart(run));
             thread.Start();
         }
@@ -662,12 +662,12 @@ namespace EdysServices
 
 
         private Thread thread { get; set; }
-        private gdba dbs { get; set; }
+        private SqlDataAccess dbs { get; set; }
 
         private Dictionary<int, MailReader> mailReaders { get; set; }
 
         public MailReaderControl() {
-            dbs = new gdba();
+            dbs = new SqlDataAccess();
             mailReaders = new Dictionary<int, MailReader>();
 
             thread = new Thread(new ThreadStart(run));

@@ -34,7 +34,7 @@ namespace EdysServices
         Dictionary<int, EmailCnf> mailConfigList = new Dictionary<int, EmailCnf>();
         #endregion vars
 
-        gdba dbs;
+        SqlDataAccess dbs;
         int emlCnfId;
         public MailSender()
         {
@@ -42,7 +42,7 @@ namespace EdysServices
             _last_EvrakID = -1;
             _last_EvrakTuruID = -1;
 
-            dbs = new gdba();
+            dbs = new SqlDataAccess();
 
             // The worker thread starts inside the constructor, so run() can call into dbs as soon
             // as construction reaches this line.

@@ -20,7 +20,7 @@ namespace EdysServices
         string _last_Evrak_Konu;
         string _last_Tarih;
         string _last_Evrak_No;
-        dbsx.gdba dbs;
+        dbsx.SqlDataAccess dbs;
         int smsCnfId;
         public void Dispose()
         {
@@ -37,7 +37,7 @@ namespace EdysServices
             _smsCnfVers = 0;
             _last_EvrakID = -1;
             _last_EvrakTuruID = -1;
-            dbs = new dbsx.gdba();
+            dbs = new dbsx.SqlDataAccess();
             smsCnfId = 1;
             // GoAway takes an object parameter, so this thread is started without a state object
             // and receives null.
