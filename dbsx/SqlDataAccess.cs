@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Configuration;
 using System.Xml;
-using dbsx;
 
 namespace dbsx
 {
@@ -664,23 +663,12 @@ namespace dbsx
         RETURN_VALUE_DATE,
         RETURN_VALUE_TIME,
         RETURN_VALUE_DATETIME,
-        RETURN_VALUE_XML_TEXT,
-        query = RETURN_VALUE_INT, INTEGER = RETURN_VALUE_INT, XExType = RETURN_VALUE_INT, PrivateNext = RETURN_VALUE_INT,
-        noquery = RETURN_VALUE_NO, None = RETURN_VALUE_NO, NONE = RETURN_VALUE_NO, RowEffected = RETURN_VALUE_NO
+        RETURN_VALUE_XML_TEXT
     }
 
     public enum SQLObjectType
     {
-        OBJ_PROCEDURE = 1,
-        PROC = OBJ_PROCEDURE, Record = OBJ_PROCEDURE
-    }
-
-    /// <summary>
-    /// Passed where ExcQuery takes SQLVCharLen; NON_QUERY keeps its default.
-    /// </summary>
-    public static class SQLExcType
-    {
-        public const short NON_QUERY = 1;
+        OBJ_PROCEDURE = 1
     }
 
 }

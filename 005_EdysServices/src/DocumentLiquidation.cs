@@ -78,7 +78,7 @@ namespace EdysServices
 
                     ExType sVarMi = new ExType();
                     _gDBA.ClearParams();
-                    sVarMi = _gDBA.ExcQuery("cTasfiyePlanlariProgram", SQLReturnType.PrivateNext, 1);
+                    sVarMi = _gDBA.ExcQuery("cTasfiyePlanlariProgram", SQLReturnType.RETURN_VALUE_INT, 1);
 
                     // The plan query counts as failed when Err is false or ReturnVal is -1; Err
                     // true here means success. A positive ReturnVal is the id of the pending plan
@@ -96,7 +96,7 @@ namespace EdysServices
                         _gDBA.NewParam("@recid", _recID, "");
                         // The six columns are read in the order given in the field list, and
                         // objArr indexes 0..5 depend on that order.
-                        _gDBA.GetValues("sTasfiyePlanlariProgram", "rc_type, actionId, ReportFileName, xDocCount, usrid, userIP", ref objArr, SQLObjectType.Record);
+                        _gDBA.GetValues("sTasfiyePlanlariProgram", "rc_type, actionId, ReportFileName, xDocCount, usrid, userIP", ref objArr, SQLObjectType.OBJ_PROCEDURE);
 
 
                         if (objArr != null && objArr.Length == 6)
@@ -117,7 +117,7 @@ namespace EdysServices
                             {
                                 _gDBA.ClearParams();
                                 _gDBA.NewParam("@recid", _recID, "");
-                                _gDBA.ExcQuery("uTasfiyePlanlariProgram", SQLReturnType.None, 1);
+                                _gDBA.ExcQuery("uTasfiyePlanlariProgram", SQLReturnType.RETURN_VALUE_NO, 1);
                                 continue;
                             }
 
@@ -191,7 +191,7 @@ namespace EdysServices
                                             _gDBA.ClearParams();
                                             _gDBA.NewParam("@rc_type", _rcType, "");
                                             _gDBA.NewParam("@gxEvrakID", Convert.ToInt32(item[0]), "");
-                                            ExType xxx = _gDBA.ExcQuery("sTasfiyePlanlariProgramDetay2", SQLReturnType.None, 1);
+                                            ExType xxx = _gDBA.ExcQuery("sTasfiyePlanlariProgramDetay2", SQLReturnType.RETURN_VALUE_NO, 1);
                                             if (!xxx.Err)
                                             {
                                                 dbsx.DbaException.WriteExcPrivate("Arsive Tasinamadi!", _logFile);
@@ -211,7 +211,7 @@ namespace EdysServices
                                         _gDBA.NewParam("@gxEvrakID", Convert.ToInt32(item[0]), "");
                                         _gDBA.NewParam("@usrid", _userID, "");
                                         _gDBA.NewParam("@userIP", _userIP, "");
-                                        _gDBA.ExcQuery("uTasfiyePlanlariProgramDetay", SQLReturnType.None, 1);
+                                        _gDBA.ExcQuery("uTasfiyePlanlariProgramDetay", SQLReturnType.RETURN_VALUE_NO, 1);
                                     }
                                 }
                             }
@@ -219,7 +219,7 @@ namespace EdysServices
                             // next poll.
                             _gDBA.ClearParams();
                             _gDBA.NewParam("@recid", _recID, "");
-                            _gDBA.ExcQuery("uTasfiyePlanlariProgram", SQLReturnType.None, 1);
+                            _gDBA.ExcQuery("uTasfiyePlanlariProgram", SQLReturnType.RETURN_VALUE_NO, 1);
                         }
                     }
                     Thread.Sleep(EdysService.LiquidationWait);

@@ -266,7 +266,7 @@ namespace EdysServices
                 dbs.NewParam("@cnfId", ID);
                 // The 25 names in the field list must stay in the same order as the sonuc indexes
                 // read below.
-                dbs.GetValues("sBackupInfo", "ID,isActive,startTime,finishTime,yil,ay,gun,pzt,sal,car,per,cum,cmt,pzr,useZIP,compLevel,PWD,controlSHA,threadCount,destination,filename,destRemote,destUsername,destPassword,cnfvers", ref sonuc, SQLObjectType.Record);
+                dbs.GetValues("sBackupInfo", "ID,isActive,startTime,finishTime,yil,ay,gun,pzt,sal,car,per,cum,cmt,pzr,useZIP,compLevel,PWD,controlSHA,threadCount,destination,filename,destRemote,destUsername,destPassword,cnfvers", ref sonuc, SQLObjectType.OBJ_PROCEDURE);
 
                 if (sonuc != null && sonuc.Length == 25)
                 {

@@ -174,7 +174,7 @@ namespace EdysServices
             dbs.NewParam("@MailConfigID", mailReaderInfo.MailConfigID);
             dbs.NewParam("@UniqueID", UniqueID);
 
-            ExType ex = dbs.ExcQuery("cInboxMailUniqueMessageControl", SQLReturnType.query, 1);
+            ExType ex = dbs.ExcQuery("cInboxMailUniqueMessageControl", SQLReturnType.RETURN_VALUE_INT, 1);
 
             // Mail Tablosunda Unique bug yoksa true döndür.
             if (ex.Err==false || ex.ReturnVal==-1) {
@@ -363,7 +363,7 @@ namespace EdysServices
         public bool RollBackControl() {
             dbs.ClearParams();
             dbs.NewParam("@MailConfigID", mailReaderInfo.MailConfigID);
-            ExType ex = dbs.ExcQuery("dInboxMailRollBack", SQLReturnType.noquery, 1);
+            ExType ex = dbs.ExcQuery("dInboxMailRollBack", SQLReturnType.RETURN_VALUE_NO, 1);
             return ex.Err;
         }
         /* Mail Headerlar ekleniyor, Return Değeri (-1:ekleme hata, -2, Ekleme yapılmaıdı; 
@@ -462,7 +462,7 @@ namespace EdysServices
             dbs.ClearParams();
             dbs.NewParam("@MailID", mailIDinDB);
 
-            ExType ex = dbs.ExcQuery("uInboxMailSaveBreakRollBack", SQLReturnType.noquery, 1);
+            ExType ex = dbs.ExcQuery("uInboxMailSaveBreakRollBack", SQLReturnType.RETURN_VALUE_NO, 1);
 
             // Err true means success here, as in the other procedure calls of this class.
             return ex.Err;
@@ -475,7 +475,7 @@ namespace EdysServices
         public bool insertMailAttachToDB(int MailID, string FileName, string FileExtension, byte[] fileData, bool isBody) {
             // Dosya ilk kaydı atıyoruz, sonra o dosyanın URL'si kayıt edilen dosyaya id olarak yapışacak 
             dbs.ClearParams();
-            ExType ex = dbs.ExcQuery("getRef_gxDosyaEkleri", SQLReturnType.query, 1); // bu fonksiyon çalışıyorsa DB erişemiyoruz ve yazılmaması gerekiyor
+            ExType ex = dbs.ExcQuery("getRef_gxDosyaEkleri", SQLReturnType.RETURN_VALUE_INT, 1); // bu fonksiyon çalışıyorsa DB erişemiyoruz ve yazılmaması gerekiyor
             if (ex.Err == false || ex.ReturnVal == -1)
                 return false;
 
@@ -493,7 +493,7 @@ namespace EdysServices
             dbs.NewParam("@FileSize", (fileData == null ? 0 : fileData.Length));
             dbs.NewParam("@FileExtension", FileExtension);
             dbs.NewParam("@isbody", isBody);
-            ex = dbs.ExcQuery("iInboxMailFileAttach", SQLReturnType.noquery, 1);
+            ex = dbs.ExcQuery("iInboxMailFileAttach", SQLReturnType.RETURN_VALUE_NO, 1);
             if (ex.Err==false)
                 return false;
 
@@ -596,7 +596,7 @@ namespace EdysServices
             }
 
             // Err false or -1 both mean the insert failed, and the caller retries.
-            ExType ex = dbs.ExcQuery("iInboxMail", SQLReturnType.query, 1);
+            ExType ex = dbs.ExcQuery("iInboxMail", SQLReturnType.RETURN_VALUE_INT, 1);
             if (ex.Err==false || ex.ReturnVal == -1) {
                 WriteLog("Mail Header Ekleme problemi var MailID=" + ex + "\r\n", true);
                 return -1;

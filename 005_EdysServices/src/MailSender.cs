@@ -73,7 +73,7 @@ namespace EdysServices
 
                     // The procedure must return exactly 11 values in this column order; any other
                     // count leaves the cached entry unchanged and returns false.
-                    dbs.GetValues("sEmlCnf2", "SendEmailOn, Emlusername, Emluserpwd, Emladress, Emlserverport, Emlsenderdisplayname, Emltemplate, MaxRetry, EmlHostname, cnfvers, EmlSendssl", ref okc, SQLObjectType.PROC);
+                    dbs.GetValues("sEmlCnf2", "SendEmailOn, Emlusername, Emluserpwd, Emladress, Emlserverport, Emlsenderdisplayname, Emltemplate, MaxRetry, EmlHostname, cnfvers, EmlSendssl", ref okc, SQLObjectType.OBJ_PROCEDURE);
                     if (okc != null && okc.Length == 11)
                     {
                         mailConfigList[configID].SendEmailOn = Convert.ToBoolean(okc[0]);
@@ -107,7 +107,7 @@ namespace EdysServices
                 dbs.ClearParams();
                 dbs.NewParam("@rid", configID);
 
-                dbs.GetValues("sEmlCnf2", "SendEmailOn, Emlusername, Emluserpwd, Emladress, Emlserverport, Emlsenderdisplayname, Emltemplate, MaxRetry, EmlHostname, cnfvers, EmlSendssl", ref oknc, SQLObjectType.PROC);
+                dbs.GetValues("sEmlCnf2", "SendEmailOn, Emlusername, Emluserpwd, Emladress, Emlserverport, Emlsenderdisplayname, Emltemplate, MaxRetry, EmlHostname, cnfvers, EmlSendssl", ref oknc, SQLObjectType.OBJ_PROCEDURE);
                 if (oknc != null && oknc.Length == 11)
                 {
                     EmailCnf ea = new EmailCnf();
@@ -217,7 +217,7 @@ namespace EdysServices
             dbs.ClearParams();
             dbs.NewParam("@tblType", 2);
 
-            ExType exx = dbs.ExcQuery("rcSmsEmail", SQLReturnType.INTEGER, SQLExcType.NON_QUERY);
+            ExType exx = dbs.ExcQuery("rcSmsEmail", SQLReturnType.RETURN_VALUE_INT, 1);
             // Mail is reported as waiting only when the call's Err flag is set and the returned
             // count is positive.
             return (exx.Err && (int)exx.ReturnVal > 0);
@@ -249,7 +249,7 @@ namespace EdysServices
                         dbs.ClearParams();
 
                         dbs.NewParam("@tblType", 2);
-                        dbs.GetValues("sSmsEmail", "Rid, EvrakID, EvrakTuruID, recordID, record_type, gsmEml, kime, EvrakKonu, EvrakNo, EvrakTarihi, privateSubject, privateBody, cnfid, cnfvers, infox", ref ok, SQLObjectType.PROC);
+                        dbs.GetValues("sSmsEmail", "Rid, EvrakID, EvrakTuruID, recordID, record_type, gsmEml, kime, EvrakKonu, EvrakNo, EvrakTarihi, privateSubject, privateBody, cnfid, cnfvers, infox", ref ok, SQLObjectType.OBJ_PROCEDURE);
                         WriteLog("Database'den Bilgi İstemi Yapıldı, Not: Prosedur adı sSmsEmail, Prosedurden" + (ok == null ? "null değer" : (ok.Length + " kadar değer")) + " döndü", false);
 
                         if (ok != null && ok.Length == 15)
@@ -291,7 +291,7 @@ namespace EdysServices
                                 dbs.NewParam("@sendErr", true);
                                 dbs.NewParam("@xLog", "#Gönderilemedi");
                                 dbs.NewParam("@cnfId", _emlCnfId);
-                                dbs.ExcQuery("uSmsEmail2x", SQLReturnType.NONE, SQLExcType.NON_QUERY);
+                                dbs.ExcQuery("uSmsEmail2x", SQLReturnType.RETURN_VALUE_NO, 1);
                                 continue;
                             }
 
@@ -472,7 +472,7 @@ namespace EdysServices
                             dbs.NewParam("@cnfId", _emlCnfId);
                             // Marks the row as processed so hasMail() does not return it again; if
                             // this call fails, the same row is sent again on the next loop.
-                            dbs.ExcQuery("uSmsEmail2x", SQLReturnType.NONE, SQLExcType.NON_QUERY);
+                            dbs.ExcQuery("uSmsEmail2x", SQLReturnType.RETURN_VALUE_NO, 1);
                         }
                         ok = null;
                     }

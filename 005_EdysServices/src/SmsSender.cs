@@ -88,7 +88,7 @@ namespace EdysServices
 
                     dbs.ClearParams();
                     dbs.NewParam("@tblType", 1);
-                    dbsx.ExType queryr = dbs.ExcQuery("rcSmsEmail", dbsx.SQLReturnType.XExType, 1);
+                    dbsx.ExType queryr = dbs.ExcQuery("rcSmsEmail", dbsx.SQLReturnType.RETURN_VALUE_INT, 1);
                     // Only this combination counts as work waiting. Every other result, including
                     // ReturnVal 0, leads to the idle sleep.
                     if (queryr.Err && queryr.ReturnVal > 0)
@@ -157,7 +157,7 @@ namespace EdysServices
                             // Records the configuration id actually in use, which getxCNF may have
                             // just updated.
                             dbs.NewParam("@cnfId", _smsCnfId);
-                            dbs.ExcQuery("uSmsEmail2x", dbsx.SQLReturnType.RowEffected, 1);
+                            dbs.ExcQuery("uSmsEmail2x", dbsx.SQLReturnType.RETURN_VALUE_NO, 1);
                         }
                     }
                     else
