@@ -263,10 +263,10 @@ namespace dbsx
 
                     }
 
-                    // Err is set to true only when ExecuteNonQuery finished without a
+                    // Success is set only when ExecuteNonQuery finished without a
                     // SqlException. If the connection failed or a SqlException was caught, it
-                    // keeps its default of false. Callers should read it as a success flag.
-                    ext.Err = true;
+                    // keeps its default of false.
+                    ext.Success = true;
 
                 }
                 catch (System.Data.SqlClient.SqlException ex)
@@ -506,7 +506,7 @@ namespace dbsx
 
     public class ExType
     {
-        public bool Err
+        public bool Success
         {
             get;
             set;

@@ -50,18 +50,18 @@ namespace Backend.Tests
             {
                 db.NewParam("@tblType", 1);
                 ExType counted = db.ExcQuery("rcSmsEmail", SQLReturnType.RETURN_VALUE_INT, 1);
-                Assert.True(counted.Err);
+                Assert.True(counted.Success);
                 Assert.Equal(queued, counted.ReturnVal);
 
                 db.ClearParams();
                 db.NewParam("@rid", 999999);
                 ExType none = db.ExcQuery("sSmsCnf1", SQLReturnType.RETURN_VALUE_NO, 1);
-                Assert.True(none.Err);
+                Assert.True(none.Success);
                 Assert.Equal(0, none.ReturnVal);
 
                 db.ClearParams();
                 ExType missing = db.ExcQuery("noSuchProcedure", SQLReturnType.RETURN_VALUE_INT, 1);
-                Assert.False(missing.Err);
+                Assert.False(missing.Success);
             }
         }
 
@@ -100,7 +100,7 @@ namespace Backend.Tests
                 db.NewParam("@sendErr", true);
                 db.NewParam("@xLog", "#Gönderilemedi şğİ");
                 db.NewParam("@cnfId", 1);
-                Assert.True(db.ExcQuery("uSmsEmail2x", SQLReturnType.RETURN_VALUE_NO, 1).Err);
+                Assert.True(db.ExcQuery("uSmsEmail2x", SQLReturnType.RETURN_VALUE_NO, 1).Success);
                 Assert.Equal("#Gönderilemedi şğİ|2", Psql("SELECT xLog || '|' || status FROM SmsEmail WHERE recordID = (SELECT max(recordID) FROM SmsEmail);"));
 
                 db.ClearParams();
@@ -109,7 +109,7 @@ namespace Backend.Tests
                 db.NewParam("@sendErr", false);
                 db.NewParam("@xLog", null);
                 db.NewParam("@cnfId", 1);
-                Assert.True(db.ExcQuery("uSmsEmail2x", SQLReturnType.RETURN_VALUE_NO, 1).Err);
+                Assert.True(db.ExcQuery("uSmsEmail2x", SQLReturnType.RETURN_VALUE_NO, 1).Success);
                 Assert.Equal("NULL|1", Psql("SELECT coalesce(xLog, 'NULL') || '|' || status FROM SmsEmail WHERE recordID = (SELECT max(recordID) FROM SmsEmail);"));
 
                 var table = new DataTable();
@@ -129,7 +129,7 @@ namespace Backend.Tests
             {
                 typeof(SqlDataAccess).GetField("STRCon", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                     .SetValue(db, "Data Source=127.0.0.1," + Support.FreePort() + ";User ID=edys;Password=edys;Connect Timeout=3");
-                Assert.False(db.ExcQuery("rcSmsEmail", SQLReturnType.RETURN_VALUE_INT, 1).Err);
+                Assert.False(db.ExcQuery("rcSmsEmail", SQLReturnType.RETURN_VALUE_INT, 1).Success);
                 object[] values = new object[15];
                 db.GetValues("sSmsEmail", "", ref values);
                 Assert.Null(values);

@@ -724,8 +724,7 @@ namespace EdysServices
                         db.NewParam("@FileCount1", filesCount);
                         db.NewParam("@FileSize1", filesSize);
 
-                        // A set Err flag is treated as success here.
-                        if (db.ExcQuery("iEdysBackup").Err) { result = true; break; }
+                        if (db.ExcQuery("iEdysBackup").Success) { result = true; break; }
                     }
                 }
                 catch (Exception exv)

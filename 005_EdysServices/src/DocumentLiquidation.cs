@@ -80,10 +80,9 @@ namespace EdysServices
                     _gDBA.ClearParams();
                     sVarMi = _gDBA.ExcQuery("cTasfiyePlanlariProgram", SQLReturnType.RETURN_VALUE_INT, 1);
 
-                    // The plan query counts as failed when Err is false or ReturnVal is -1; Err
-                    // true here means success. A positive ReturnVal is the id of the pending plan
-                    // record.
-                    if (!sVarMi.Err || sVarMi.ReturnVal == -1)
+                    // The plan query counts as failed when the call fails or ReturnVal is -1. A
+                    // positive ReturnVal is the id of the pending plan record.
+                    if (!sVarMi.Success || sVarMi.ReturnVal == -1)
                     {
                         WriteLog("cTasfiyePlanlariProgram proseduru hatası Tasfiye kontrol başarısız.", true);
                     }
@@ -192,7 +191,7 @@ namespace EdysServices
                                             _gDBA.NewParam("@rc_type", _rcType, "");
                                             _gDBA.NewParam("@gxEvrakID", Convert.ToInt32(item[0]), "");
                                             ExType xxx = _gDBA.ExcQuery("sTasfiyePlanlariProgramDetay2", SQLReturnType.RETURN_VALUE_NO, 1);
-                                            if (!xxx.Err)
+                                            if (!xxx.Success)
                                             {
                                                 dbsx.DbaException.WriteExcPrivate("Arsive Tasinamadi!", _logFile);
                                             }

@@ -70,7 +70,7 @@ namespace EdysServices
                                         // any other reply text gives 3.
                                         db.NewParam("@Status", data.msg == "+OK" ? 2 : 3);
                                         ExType excType = db.ExcQuery("ues_xfilesdetailRecordStatus");
-                                        if (!excType.Err)
+                                        if (!excType.Success)
                                         {
                                             WriteLog("Database bilgi değişimi problemi var prosedur adı ues_xfilesdetailRecordStatus  Servis 30 sn bekletiliyor.", true);
                                             // Waits 30 s after a database error, then continues
@@ -102,7 +102,7 @@ namespace EdysServices
                                 db.ClearParams();
                                 db.NewParam("@signFileName", signFileName);
                                 ExType excType = db.ExcQuery("ues_xfilesdetailRetryCount");
-                                if (!excType.Err)
+                                if (!excType.Success)
                                 {
                                     WriteLog("Database bilgi değişimi problemi var prosedur adı ues_xfilesdetailRetryCount \r\nServis 30 sn bekletiliyor.", true);
                                     Thread.Sleep(30000);

@@ -62,7 +62,7 @@ namespace EdysServices
                                 db.ClearParams();
                                 db.NewParam("@DosyaID", Convert.ToInt32(row[0]));
                                 db.NewParam("@Kelimeler", string.Join("\n", words));
-                                if (!db.ExcQuery("iIndexKelimeler").Err)
+                                if (!db.ExcQuery("iIndexKelimeler").Success)
                                     WriteLog("iIndexKelimeler hatası DosyaID=" + row[0], true);
                                 else
                                     WriteLog("İndekslendi DosyaID=" + row[0] + " kelime=" + words.Count, false);

@@ -177,7 +177,7 @@ namespace EdysServices
             ExType ex = dbs.ExcQuery("cInboxMailUniqueMessageControl", SQLReturnType.RETURN_VALUE_INT, 1);
 
             // Mail Tablosunda Unique bug yoksa true döndür.
-            if (ex.Err==false || ex.ReturnVal==-1) {
+            if (ex.Success==false || ex.ReturnVal==-1) {
                 WriteLog("Mail Unique Sorulması problemi UniqueID=" + UniqueID + "\r\n", true);
                 // A failed lookup counts as already stored, so the message is neither downloaded
                 // nor deleted this pass and is asked about again on the next poll.
@@ -364,7 +364,7 @@ namespace EdysServices
             dbs.ClearParams();
             dbs.NewParam("@MailConfigID", mailReaderInfo.MailConfigID);
             ExType ex = dbs.ExcQuery("dInboxMailRollBack", SQLReturnType.RETURN_VALUE_NO, 1);
-            return ex.Err;
+            return ex.Success;
         }
         /* Mail Headerlar ekleniyor, Return Değeri (-1:ekleme hata, -2, Ekleme yapılmaıdı; 
          *                                          -3 eklemeksizin geri dönme, -4 DB bağlantı hatası,)*/
@@ -464,8 +464,7 @@ namespace EdysServices
 
             ExType ex = dbs.ExcQuery("uInboxMailSaveBreakRollBack", SQLReturnType.RETURN_VALUE_NO, 1);
 
-            // Err true means success here, as in the other procedure calls of this class.
-            return ex.Err;
+            return ex.Success;
 
         }
         /// <summary>
@@ -476,7 +475,7 @@ namespace EdysServices
             // Dosya ilk kaydı atıyoruz, sonra o dosyanın URL'si kayıt edilen dosyaya id olarak yapışacak 
             dbs.ClearParams();
             ExType ex = dbs.ExcQuery("getRef_gxDosyaEkleri", SQLReturnType.RETURN_VALUE_INT, 1); // bu fonksiyon çalışıyorsa DB erişemiyoruz ve yazılmaması gerekiyor
-            if (ex.Err == false || ex.ReturnVal == -1)
+            if (ex.Success == false || ex.ReturnVal == -1)
                 return false;
 
             int fid = ex.ReturnVal;
@@ -494,7 +493,7 @@ namespace EdysServices
             dbs.NewParam("@FileExtension", FileExtension);
             dbs.NewParam("@isbody", isBody);
             ex = dbs.ExcQuery("iInboxMailFileAttach", SQLReturnType.RETURN_VALUE_NO, 1);
-            if (ex.Err==false)
+            if (ex.Success==false)
                 return false;
 
 
@@ -595,9 +594,9 @@ namespace EdysServices
                 dbs.NewParam("@Others", dTable.getXmlObject());
             }
 
-            // Err false or -1 both mean the insert failed, and the caller retries.
+            // A failed call or -1 both mean the insert failed, and the caller retries.
             ExType ex = dbs.ExcQuery("iInboxMail", SQLReturnType.RETURN_VALUE_INT, 1);
-            if (ex.Err==false || ex.ReturnVal == -1) {
+            if (ex.Success==false || ex.ReturnVal == -1) {
                 WriteLog("Mail Header Ekleme problemi var MailID=" + ex + "\r\n", true);
                 return -1;
             }

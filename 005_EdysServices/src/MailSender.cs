@@ -218,9 +218,9 @@ namespace EdysServices
             dbs.NewParam("@tblType", 2);
 
             ExType exx = dbs.ExcQuery("rcSmsEmail", SQLReturnType.RETURN_VALUE_INT, 1);
-            // Mail is reported as waiting only when the call's Err flag is set and the returned
-            // count is positive.
-            return (exx.Err && (int)exx.ReturnVal > 0);
+            // Mail is reported as waiting only when the call succeeds and the returned count is
+            // positive.
+            return (exx.Success && (int)exx.ReturnVal > 0);
         }
         string chkObjx(object objx)
         {

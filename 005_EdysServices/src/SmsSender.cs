@@ -91,7 +91,7 @@ namespace EdysServices
                     dbsx.ExType queryr = dbs.ExcQuery("rcSmsEmail", dbsx.SQLReturnType.RETURN_VALUE_INT, 1);
                     // Only this combination counts as work waiting. Every other result, including
                     // ReturnVal 0, leads to the idle sleep.
-                    if (queryr.Err && queryr.ReturnVal > 0)
+                    if (queryr.Success && queryr.ReturnVal > 0)
                     {
                         WriteLog("rcSmsEmail prosedürü başarılı şekide çalıştırıldı", false);
                         // The slot order must match the column list passed to GetValues below.
