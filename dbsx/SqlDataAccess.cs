@@ -225,7 +225,7 @@ namespace dbsx
                 try
                 {
 
-                    var cmdWillReturn = Cmdtab.ExecuteNonQuery();
+                    Cmdtab.ExecuteNonQuery();
 
                     if( rettp != SQLReturnType.RETURN_VALUE_NO )
                     {
@@ -425,7 +425,6 @@ namespace dbsx
 
             SqlCommand cmd_tab = new SqlCommand(SQuery, scon);
             cmd_tab.CommandType = CommandType.StoredProcedure;
-            SqlDataReader scrd = null;
             SqlDataAdapter sda = null;
             // FillObj takes explicitly typed NewSqlParam values and ignores the Params list filled
             // by NewParam.
@@ -458,12 +457,6 @@ namespace dbsx
                 {
                     cmd_tab.Dispose();
                     cmd_tab = null;
-                }
-
-                if (scrd != null)
-                {
-                    scrd.Dispose();
-                    scrd = null;
                 }
 
                 if (sda != null)
