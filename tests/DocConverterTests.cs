@@ -24,7 +24,7 @@ namespace Backend.Tests
             Files = Dir + "/tmp2/";
             Directory.CreateDirectory(Files);
             Directory.CreateDirectory(Dir + "/exc");
-            foreach (string file in Directory.GetFiles(Path.Combine(Support.Root, "002_DocConverter/bin/Debug/net48")))
+            foreach (string file in Directory.GetFiles(Path.Combine(Support.Root, "DocConverter/bin/Debug/net48")))
                 File.Copy(file, Path.Combine(Dir, Path.GetFileName(file)));
             string config = File.ReadAllText(Dir + "/DocConverter.exe.config")
                 .Replace("/tmp/backend-run/docconverter/exc/", Dir + "/exc/").Replace("/tmp/backend-run/edys/data/tmp2/", Files)
