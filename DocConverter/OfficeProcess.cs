@@ -299,7 +299,6 @@ namespace DocConverter
                 {
                     xLocalContext = null;
                     xURLResolver = null;
-                    xLocalContext = null;
                     xRemoteFactory = null;
                     xRemoteContext = null;
                     xRemoteDesktop = null;

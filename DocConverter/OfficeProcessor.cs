@@ -125,7 +125,7 @@ namespace DocConverter
 
             try
             {
-                OfficeProcess process = new OfficeProcess(Port, processList.Count == 0 ? true : false);
+                OfficeProcess process = new OfficeProcess(Port, processList.Count == 0);
                 processList.Add(Port, process);
             }
             catch (Exception err)
@@ -212,7 +212,7 @@ namespace DocConverter
 #endif
                 return null;
             }
-            byte[] arrEmpty = null;
+            byte[] fileByte = null;
             string sExt = inputFile.Substring(num + 1);
 
             OfficeProcess process = OfficeProcessor.getNewProcess();
@@ -266,7 +266,7 @@ namespace DocConverter
                 #endregion
                 XStorable xStorable = (XStorable)oDoc;
                 xStorable.storeToURL("private:stream",oStoreProperties);
-                arrEmpty = outputStream.ToArray();
+                fileByte = outputStream.ToArray();
                 
                 outputStream.Dispose();
 
@@ -300,8 +300,8 @@ namespace DocConverter
                 }
             }
             //kiem tra trang thai office con nguyen ven hay ko?
-            breakProcess(process, !(arrEmpty == null));
-            return arrEmpty;
+            breakProcess(process, !(fileByte == null));
+            return fileByte;
         }
         public static byte[] ConvertTextFile(string inputFile)
         {
@@ -325,7 +325,7 @@ namespace DocConverter
 #endif
                 return null;
             }
-            byte[] arrEmpty = null;
+            byte[] fileByte = null;
             string sExt = inputFile.Substring(num + 1);
 
             OfficeProcess process = OfficeProcessor.getNewProcess();
@@ -373,7 +373,7 @@ namespace DocConverter
                 XStorable xStorable = (XStorable)oDoc;
                 xStorable.storeToURL("private:stream", oStoreProperties);
 
-                arrEmpty = outputStream.ToArray();
+                fileByte = outputStream.ToArray();
                 
                 outputStream.Dispose();
 
@@ -408,8 +408,8 @@ namespace DocConverter
                 }
             }
             //kiem tra trang thai office con nguyen ven hay ko?
-            breakProcess(process, !(arrEmpty == null));
-            return arrEmpty;
+            breakProcess(process, !(fileByte == null));
+            return fileByte;
         }
         #endregion
 

@@ -32,10 +32,10 @@ namespace DocConverter
                 // setting ends startup here with only a console message.
                 exceptionDir = ConfigurationManager.AppSettings["ExcDir"].ToString();
                 // Only the exact string "1" turns debug mode on.
-                DebugMode = (ConfigurationManager.AppSettings["DebugMode"].ToString() == "1") ? true : false;
+                DebugMode = ConfigurationManager.AppSettings["DebugMode"].ToString() == "1";
                 // Anything other than "0" enables extraction, so an unexpected value counts as on.
-                extractOZip = (ConfigurationManager.AppSettings["extractZipFile"].ToString() == "0") ? false : true;
-                extractZipFileDirNotExists = (ConfigurationManager.AppSettings["extractZipFileDirNotExists"].ToString() == "0") ? false : true;
+                extractOZip = ConfigurationManager.AppSettings["extractZipFile"].ToString() != "0";
+                extractZipFileDirNotExists = ConfigurationManager.AppSettings["extractZipFileDirNotExists"].ToString() != "0";
                 // A missing port key converts to zero and is rejected by the range check below.
                 OfficeProcessor_Start_Port = Convert.ToInt32(ConfigurationManager.AppSettings["OfficeProcessor_Start_Port"]);
                 DocConverterPort = Convert.ToInt32(ConfigurationManager.AppSettings["DocConverterPort"]);
@@ -150,7 +150,7 @@ namespace DocConverter
                     TcpClient tcpClient = tcpListener.AcceptTcpClient();
                     // Each accepted connection is handed off at once; any exception in accept or
                     // setup ends the whole service.
-                    clientClass Temp = new clientClass(tcpClient);
+                    new clientClass(tcpClient);
                 }
             }
             catch (Exception e)
