@@ -74,7 +74,7 @@ namespace Excel2010edys
         /// </summary>
         private void checkLogin()
         {
-            button4.Visible = button3.Visible = button3.Visible = button2.Visible = isLogin;
+            button4.Visible = button3.Visible = button2.Visible = isLogin;
             button1.Label = isLogin ? "Oturumu Kapat" : "Oturumu Aç";
             button1.Image = isLogin ? Resources.shutdown : Resources.personal;
         }

@@ -56,11 +56,9 @@ namespace Word2010edys
 
         private String getAllTextFormatXML()
         {
-            String xmlStr;
-
             // The single-letter tags a to p are positional, so each field must stay under its
             // letter for the page that reads this XML.
-            xmlStr = "<?xml version=\"1.0\"?><root><a>" + globalFunctions.idkonusu +
+            return "<?xml version=\"1.0\"?><root><a>" + globalFunctions.idkonusu +
                 "</a><b>" + SecurityElement.Escape(globalFunctions.txtkonusu) +
                 "</b><c>" + SecurityElement.Escape(globalFunctions.drpBirim) +
                 "</c><d>" + SecurityElement.Escape(globalFunctions.txtEvrakNo) +
@@ -77,8 +75,6 @@ namespace Word2010edys
                 "</n><o>" + globalFunctions.txtturu +
                 "</o><p>" + SecurityElement.Escape(globalFunctions.txtkonusu_ex) +
                 "</p></root>";
-
-            return xmlStr;
         }
 
         private void Ribbon1_Load(object sender, Microsoft.Office.Tools.Ribbon.RibbonUIEventArgs e)
@@ -89,7 +85,7 @@ namespace Word2010edys
         private void checkLogin()
         {
             // Every button except login and settings is shown only while a session is open.
-            button4.Visible = button3.Visible = button3.Visible = button2.Visible = isLogin;
+            button4.Visible = button3.Visible = button2.Visible = isLogin;
             button1.Label = isLogin ? "Oturumu Kapat" : "Oturumu Aç";
             button1.Image = isLogin ? Properties.Resources.shutdown : Properties.Resources.personal;
         }
