@@ -36,19 +36,19 @@ namespace Word2010edys
             // from globalFunctions.
             LoadVariables();
 
-            Form2 Form2 = new Form2();
-            Form2._ftp = FormTipi._gonder;
-            Form2._href = Word2010edys.Properties.Settings.Default.serverAddress + "/ex_gidenevrak_yeni.aspx";
-            Form2._xmlStr = getAllTextFormatXML();
+            Form2 frm2 = new Form2();
+            frm2._ftp = FormTipi._gonder;
+            frm2._href = Word2010edys.Properties.Settings.Default.serverAddress + "/ex_gidenevrak_yeni.aspx";
+            frm2._xmlStr = getAllTextFormatXML();
 
-            Form2._dosyalar = _Dosyalar;
-            Form2.reLoad();
+            frm2._dosyalar = _Dosyalar;
+            frm2.reLoad();
 
-            Form2.ShowDialog();
-            isLogin = Form2._loginOk;
+            frm2.ShowDialog();
+            isLogin = frm2._loginOk;
             checkLogin();
             // The login result is read before the form is disposed.
-            Form2.Dispose();
+            frm2.Dispose();
 
             UpdateVariables();
 
@@ -93,30 +93,30 @@ namespace Word2010edys
         // Oturum Aç-Kapat
         private void button1_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
         {
-            Form2 Form2 = new Form2();
-            Form2._ftp = FormTipi._login;
+            Form2 frm2 = new Form2();
+            frm2._ftp = FormTipi._login;
             if (isLogin)
             {
                 // Stored credentials are cleared before the logout page is shown.
                 OnlineUsrInfo._username = ""; OnlineUsrInfo._userpwd = "";
 
-                Form2._href = Word2010edys.Properties.Settings.Default.serverAddress + "/ex_logout.aspx?@=1";
+                frm2._href = Word2010edys.Properties.Settings.Default.serverAddress + "/ex_logout.aspx?@=1";
             }
             else
             {
-                Form2._href = Word2010edys.Properties.Settings.Default.serverAddress + "/ex_elogin.aspx";
+                frm2._href = Word2010edys.Properties.Settings.Default.serverAddress + "/ex_elogin.aspx";
             }
 
-            Form2.reLoad();
+            frm2.reLoad();
 
 
-            Form2.ShowDialog();
+            frm2.ShowDialog();
 
             // The login state always comes from the dialog, because the server session may have
             // ended or started inside it.
-            isLogin = Form2._loginOk;
+            isLogin = frm2._loginOk;
             checkLogin();
-            Form2.Dispose();
+            frm2.Dispose();
         }
 
         // Gönder
@@ -170,24 +170,24 @@ namespace Word2010edys
         {
             LoadVariables();
 
-            Form2 Form2 = new Form2();
-            Form2._ftp = FormTipi._yeniNo;
-            Form2._href = Word2010edys.Properties.Settings.Default.serverAddress + "/ex_gidenevrak_yenino.aspx";
-            Form2._xmlStr = getAllTextFormatXML();
+            Form2 frm2 = new Form2();
+            frm2._ftp = FormTipi._yeniNo;
+            frm2._href = Word2010edys.Properties.Settings.Default.serverAddress + "/ex_gidenevrak_yenino.aspx";
+            frm2._xmlStr = getAllTextFormatXML();
 
-            Form2.reLoad();
+            frm2.reLoad();
 
-            Form2.ShowDialog();
+            frm2.ShowDialog();
 
-            isLogin = Form2._loginOk;
+            isLogin = frm2._loginOk;
             checkLogin();
             // The number and subject are written into the letter only when the dialog reports
             // success.
-            if(Form2._isOk)
+            if(frm2._isOk)
             {
                 sayiKonuYaz();
             }
-            Form2.Dispose();
+            frm2.Dispose();
 
             UpdateVariables();
         }
@@ -368,21 +368,21 @@ namespace Word2010edys
         private void button2_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
         {
 
-            Form2 Form2 = new Form2();
-            Form2._ftp = FormTipi._anasayfa;
-            Form2._href = Word2010edys.Properties.Settings.Default.serverAddress + "/ex_emenu.aspx";
+            Form2 frm2 = new Form2();
+            frm2._ftp = FormTipi._anasayfa;
+            frm2._href = Word2010edys.Properties.Settings.Default.serverAddress + "/ex_emenu.aspx";
 
-            Form2._xmlStr = getAllTextFormatXML();
+            frm2._xmlStr = getAllTextFormatXML();
 
-            Form2.reLoad();
+            frm2.reLoad();
 
 
-            Form2.ShowDialog();
+            frm2.ShowDialog();
 
-            isLogin = Form2._loginOk;
+            isLogin = frm2._loginOk;
             checkLogin();
 
-            Form2.Dispose();
+            frm2.Dispose();
         }
 
         private void AyarlarBtn_Click(object sender, Microsoft.Office.Tools.Ribbon.RibbonControlEventArgs e)
