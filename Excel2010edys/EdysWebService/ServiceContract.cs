@@ -1,4 +1,4 @@
-// The service contract of the add-in's client (its generated Reference.cs and Service45.cs hold
+// The service contract of the add-in's client (its generated Reference.cs and DataContracts.cs hold
 // the client and part of the messages): the interface, the return type enum, and the request and
 // response messages its client methods name.
 namespace Excel2010edys.EdysWebService {
