@@ -26,7 +26,7 @@ namespace Backend.Tests
         public ServiceHost()
         {
             Data = Path.Combine(Dir, "data") + "/";
-            string bin = Path.Combine(Support.Root, "005_EdysServices/bin/Debug/net48");
+            string bin = Path.Combine(Support.Root, "EdysServices/bin/Debug/net48");
             foreach (string file in Directory.GetFiles(bin))
                 File.Copy(file, Path.Combine(Dir, Path.GetFileName(file)));
             foreach (string folder in Directory.GetDirectories(bin))
