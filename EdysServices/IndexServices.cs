@@ -31,14 +31,14 @@ namespace EdysServices
             indexServices.Start();
         }
 
-        internal static FileType1 fileType(string extension)
+        internal static FileType fileType(string extension)
         {
             extension = extension.TrimStart('.').ToLowerInvariant();
-            if (_texts.Contains(extension)) return FileType1._text;
-            if (_spreadsheets.Contains(extension)) return FileType1._spreadsheet;
-            if (_presentations.Contains(extension)) return FileType1._presentation;
-            if (_drawings.Contains(extension)) return FileType1._drawing;
-            return FileType1._notFound;
+            if (_texts.Contains(extension)) return FileType._text;
+            if (_spreadsheets.Contains(extension)) return FileType._spreadsheet;
+            if (_presentations.Contains(extension)) return FileType._presentation;
+            if (_drawings.Contains(extension)) return FileType._drawing;
+            return FileType._notFound;
         }
 
         private void run()
@@ -96,8 +96,8 @@ namespace EdysServices
         /// </summary>
         private List<string> indexFile(string path)
         {
-            FileType1 kind = fileType(Path.GetExtension(path));
-            if (kind == FileType1._notFound)
+            FileType kind = fileType(Path.GetExtension(path));
+            if (kind == FileType._notFound)
                 return new List<string>();
             if (!File.Exists(EdysService.EDir.FullName + path))
             {
@@ -140,7 +140,7 @@ namespace EdysServices
             }
             string text = File.ReadAllText(textFile);
             File.Delete(textFile);
-            if (kind != FileType1._text)
+            if (kind != FileType._text)
                 text = System.Net.WebUtility.HtmlDecode(Regex.Replace(Regex.Replace(text, "<(head|style|script)[^>]*>.*?</\\1>", " ", RegexOptions.Singleline | RegexOptions.IgnoreCase), "<[^>]*>", " "));
 
             List<string> words = Regex.Matches(text, "\\w+").Cast<Match>().Select(m => m.Value)
