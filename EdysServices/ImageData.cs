@@ -1,7 +1,6 @@
 using System;
 using System.ServiceModel;
 using dbsx;
-using zalrodexImaging;
 
 namespace EdysServices
 {

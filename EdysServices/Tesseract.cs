@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
-using zalrodexImaging;
 
 namespace Datakent
 {
@@ -63,10 +62,7 @@ namespace Datakent
             }
         }
     }
-}
 
-namespace zalrodexImaging
-{
     public static class ImageHelper
     {
         /// <summary>
