@@ -70,7 +70,7 @@ namespace EdysServices
                     int _recID = -1;
                     short _rcType = -1;
                     short _actionID = -1;
-                    string _bbdosya = "";
+                    string _reportFileName = "";
                     string _logFile = "";
                     int _docCount = 0;
                     int _userID = -1;
@@ -102,11 +102,11 @@ namespace EdysServices
                         {
                             _rcType = Convert.ToInt16(objArr[0]);
                             _actionID = Convert.ToInt16(objArr[1]);
-                            _bbdosya = objArr[2].ToString();
+                            _reportFileName = objArr[2].ToString();
                             _docCount = Convert.ToInt32(objArr[3]);
                             // The deletion log is placed next to the HTML report, for example
                             // "plan.html" becomes "plan.del.txt" in RepDir.
-                            _logFile = EdysService.RepDir.FullName + _bbdosya.Replace(".html", ".del.txt");
+                            _logFile = EdysService.RepDir.FullName + _reportFileName.Replace(".html", ".del.txt");
                             _userID = Convert.ToInt32(objArr[4]);
                             _userIP = objArr[5].ToString();
 
@@ -190,8 +190,8 @@ namespace EdysServices
                                             _gDBA.ClearParams();
                                             _gDBA.NewParam("@rc_type", _rcType, "");
                                             _gDBA.NewParam("@gxEvrakID", Convert.ToInt32(item[0]), "");
-                                            ExType xxx = _gDBA.ExcQuery("sTasfiyePlanlariProgramDetay2", SQLReturnType.RETURN_VALUE_NO, 1);
-                                            if (!xxx.Success)
+                                            ExType archived = _gDBA.ExcQuery("sTasfiyePlanlariProgramDetay2", SQLReturnType.RETURN_VALUE_NO, 1);
+                                            if (!archived.Success)
                                             {
                                                 dbsx.DbaException.WriteExcPrivate("Arsive Tasinamadi!", _logFile);
                                             }

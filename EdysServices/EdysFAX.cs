@@ -70,10 +70,10 @@ namespace EdysServices
                         using (MemoryStream fStream = new MemoryStream(blob))
                         {
 
-                            Bitmap Image = null;
+                            Bitmap image = null;
                             try
                             {
-                                Image = (Bitmap)(System.Drawing.Image.FromStream(fStream));
+                                image = (Bitmap)(System.Drawing.Image.FromStream(fStream));
                             }
                             catch (Exception exc)
                             {
@@ -96,7 +96,7 @@ namespace EdysServices
                             // stays 1 and SelectActiveFrame is skipped.
                             try
                             {
-                                pages = Image.GetFrameCount(FrameDimension.Page);
+                                pages = image.GetFrameCount(FrameDimension.Page);
                                 ignoreError = true;
                             }
                             catch (Exception exc)
@@ -115,7 +115,7 @@ namespace EdysServices
                                 {
                                     if (ignoreError)
                                     {
-                                        Image.SelectActiveFrame(FrameDimension.Page, currentPage);
+                                        image.SelectActiveFrame(FrameDimension.Page, currentPage);
                                     }
 
                                     // Non-square pixels are fixed by scaling the width, for
@@ -123,16 +123,16 @@ namespace EdysServices
                                     // 1728-pixel-wide fax becomes about 830 pixels wide. The
                                     // page is resized into a bitmap of its own, so the later
                                     // pages can still be selected from the original.
-                                    Bitmap page = Image;
-                                    if (Image.HorizontalResolution != Image.VerticalResolution)
+                                    Bitmap page = image;
+                                    if (image.HorizontalResolution != image.VerticalResolution)
                                     {
-                                        double ratio = Image.VerticalResolution / Image.HorizontalResolution;
+                                        double ratio = image.VerticalResolution / image.HorizontalResolution;
 
-                                        Bitmap resized = new Bitmap((int)((double)Image.Width * ratio), Image.Height);
+                                        Bitmap resized = new Bitmap((int)((double)image.Width * ratio), image.Height);
                                         using (Graphics g = Graphics.FromImage(resized))
                                         {
-                                            g.DrawImage(Image, new Rectangle(0, 0, resized.Width, resized.Height),
-                                                   0, 0, Image.Width, Image.Height, GraphicsUnit.Pixel);
+                                            g.DrawImage(image, new Rectangle(0, 0, resized.Width, resized.Height),
+                                                   0, 0, image.Width, image.Height, GraphicsUnit.Pixel);
                                         }
                                         page = resized;
                                     }
@@ -140,7 +140,7 @@ namespace EdysServices
                                     PdfPage curPdfPage = pdf.AddPage();
 
                                     Tesseract.ImageToPDFXPage(page, LangAddress, EdysService.OcrLang, EdysService.Deskew, ref hatamsg, ref curPdfPage);
-                                    if (page != Image)
+                                    if (page != image)
                                         page.Dispose();
                                 }
 
@@ -155,7 +155,7 @@ namespace EdysServices
                                     imageContent = imageStrm.ToArray();
                                 }
                             }
-                            Image.Dispose();
+                            image.Dispose();
 
                             // The source file is removed only after a successful upload. If the
                             // service rejects it, the file stays and is tried again on the next
@@ -238,7 +238,7 @@ namespace EdysServices
         /// </summary>
         public bool sendFaxToService(byte[] fileData, string fileName)
         {
-            bool isOkII = false;
+            bool isOk = false;
             while (true)
             {
                 try
@@ -251,7 +251,7 @@ namespace EdysServices
 
                         if (gelenVeri.returnType == EdysWebService.ExWebReturnType._Ex_NoProblem)
                         {
-                            isOkII = true;
+                            isOk = true;
                         }
                         else
                         {
@@ -280,7 +280,7 @@ namespace EdysServices
                 }
                 break;
             }
-            return isOkII;
+            return isOk;
         }
 
 

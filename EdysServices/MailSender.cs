@@ -217,10 +217,10 @@ namespace EdysServices
             dbs.ClearParams();
             dbs.NewParam("@tblType", 2);
 
-            ExType exx = dbs.ExcQuery("rcSmsEmail", SQLReturnType.RETURN_VALUE_INT, 1);
+            ExType mailCount = dbs.ExcQuery("rcSmsEmail", SQLReturnType.RETURN_VALUE_INT, 1);
             // Mail is reported as waiting only when the call succeeds and the returned count is
             // positive.
-            return (exx.Success && (int)exx.ReturnVal > 0);
+            return (mailCount.Success && (int)mailCount.ReturnVal > 0);
         }
         string chkObjx(object objx)
         {
@@ -387,7 +387,7 @@ namespace EdysServices
                                 .Replace("%evraktarih", _last_Tarih)
                                 .Replace("%evrakno", _last_Evrak_No);
 
-                            string ix = string.Empty;
+                            string sResult = string.Empty;
 
                             MailAddress to = new MailAddress(ConvertTRChar(ok[5].ToString()), ok[6].ToString());
                             MailAddress from = new MailAddress(ConvertTRChar(mailConfigList[_emlCnfId].Emladress), mailConfigList[_emlCnfId].Emlsenderdisplayname);
@@ -426,7 +426,7 @@ namespace EdysServices
                                 {
                                     smtp.Send(msg);
                                     WriteLog("Mail Gönderildi RID:" + ok[3] + " ; E-Posta:" + ok[5], false);
-                                    ix = "Gonderildi";
+                                    sResult = "Gonderildi";
                                 }
                                 catch (Exception ex1)
                                 {
@@ -437,26 +437,26 @@ namespace EdysServices
                                     if (ex1 is ThreadInterruptedException)
                                         throw ex1;
                                     else
-                                        ix = "#" + ex1.Message;
+                                        sResult = "#" + ex1.Message;
                                 }
                             }
 
                             // Guards Substring(0,1) below against an empty string.
-                            if (ix == "")
-                                ix = "#";
+                            if (sResult == "")
+                                sResult = "#";
 
                             // A result counts as a failure when it starts with "#" or is longer
                             // than 15 characters; "Gonderildi" is 10 characters and passes.
-                            if (ix.Substring(0, 1) == "#" || ix.Length > 15)
+                            if (sResult.Substring(0, 1) == "#" || sResult.Length > 15)
                             {
-                                WriteLog("SmsService.GoAway.SendEmail E-Posta Gönderi Başarısız " + ix + " ; RID:" + ok[3] + " ; E-Posta:" + ok[5], true);
+                                WriteLog("SmsService.GoAway.SendEmail E-Posta Gönderi Başarısız " + sResult + " ; RID:" + ok[3] + " ; E-Posta:" + ok[5], true);
                             }
 
                             dbs.ClearParams();
                             dbs.NewParam("@tblType", 2);
                             dbs.NewParam("@recordID", Convert.ToInt32(ok[3]));
 
-                            if (ix.Substring(0, 1) == "#" || ix.Length > 15)
+                            if (sResult.Substring(0, 1) == "#" || sResult.Length > 15)
                             {
                                 dbs.NewParam("@sendErr", true);
                                 // The database receives a fixed failure text rather than the
@@ -466,7 +466,7 @@ namespace EdysServices
                             else
                             {
                                 dbs.NewParam("@sendErr", false);
-                                dbs.NewParam("@xLog", ix);
+                                dbs.NewParam("@xLog", sResult);
                             }
 
                             dbs.NewParam("@cnfId", _emlCnfId);
