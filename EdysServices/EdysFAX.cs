@@ -128,7 +128,7 @@ namespace EdysServices
                                     {
                                         double ratio = image.VerticalResolution / image.HorizontalResolution;
 
-                                        Bitmap resized = new Bitmap((int)((double)image.Width * ratio), image.Height);
+                                        Bitmap resized = new Bitmap((int)(image.Width * ratio), image.Height);
                                         using (Graphics g = Graphics.FromImage(resized))
                                         {
                                             g.DrawImage(image, new Rectangle(0, 0, resized.Width, resized.Height),

@@ -164,8 +164,7 @@ namespace EdysServices
             // Default encoding bytes read back as ASCII turn every remaining non-ASCII character
             // into '?', which is then replaced with 'x'. Example: "Gül€.pdf" becomes "Gulx.pdf". A
             // literal '?' in the input also becomes 'x'.
-            string x = System.Text.ASCIIEncoding.ASCII.GetString(System.Text.ASCIIEncoding.Default.GetBytes(_value));
-            return x.Replace("?", "x");
+            return System.Text.ASCIIEncoding.ASCII.GetString(System.Text.ASCIIEncoding.Default.GetBytes(_value)).Replace("?", "x");
         }
 
         public void Dispose()
@@ -220,7 +219,7 @@ namespace EdysServices
             ExType mailCount = dbs.ExcQuery("rcSmsEmail", SQLReturnType.RETURN_VALUE_INT, 1);
             // Mail is reported as waiting only when the call succeeds and the returned count is
             // positive.
-            return (mailCount.Success && (int)mailCount.ReturnVal > 0);
+            return (mailCount.Success && mailCount.ReturnVal > 0);
         }
         string chkObjx(object objx)
         {

@@ -6,7 +6,6 @@ using System.Threading;
 using System.Net.Sockets;
 using System.Data.SqlClient;
 using System.Data;
-using EdysServices;
 
 
 
@@ -120,18 +119,16 @@ namespace EdysServices
                     {
                         if (splt.Length > 1 && splt[1] == "all")
                         {
-                            bool b = true;
-
-                            EdysService.BackupOn = b;
-                            EdysService.MailSenderOn = b;
-                            EdysService.SmsSenderOn = b;
-                            EdysService.MailReceiverOn = b;
-                            EdysService.DocConverterOn = b;
-                            EdysService.ImzaTakipOn = b;
-                            EdysService.ImzaControllerOn = b;
-                            EdysService.LiquidationOn = b;
-                            EdysService.IndexOn = b;
-                            EdysService.FaxOn = b;
+                            EdysService.BackupOn = true;
+                            EdysService.MailSenderOn = true;
+                            EdysService.SmsSenderOn = true;
+                            EdysService.MailReceiverOn = true;
+                            EdysService.DocConverterOn = true;
+                            EdysService.ImzaTakipOn = true;
+                            EdysService.ImzaControllerOn = true;
+                            EdysService.LiquidationOn = true;
+                            EdysService.IndexOn = true;
+                            EdysService.FaxOn = true;
 
                             sendMessage(tcpClient.GetStream(), new xRecvPackage(true, "Tüm servisler başlatıldı."));
                         }
@@ -193,18 +190,16 @@ namespace EdysServices
 
                         if (splt.Length > 1 && splt[1] == "all")
                         {
-                            bool b = false;
-
-                            EdysService.BackupOn = b;
-                            EdysService.MailSenderOn = b;
-                            EdysService.SmsSenderOn = b;
-                            EdysService.MailReceiverOn = b;
-                            EdysService.DocConverterOn = b;
-                            EdysService.ImzaTakipOn = b;
-                            EdysService.ImzaControllerOn = b;
-                            EdysService.LiquidationOn = b;
-                            EdysService.IndexOn = b;
-                            EdysService.FaxOn = b;
+                            EdysService.BackupOn = false;
+                            EdysService.MailSenderOn = false;
+                            EdysService.SmsSenderOn = false;
+                            EdysService.MailReceiverOn = false;
+                            EdysService.DocConverterOn = false;
+                            EdysService.ImzaTakipOn = false;
+                            EdysService.ImzaControllerOn = false;
+                            EdysService.LiquidationOn = false;
+                            EdysService.IndexOn = false;
+                            EdysService.FaxOn = false;
 
                             sendMessage(tcpClient.GetStream(), new xRecvPackage(true, "Tüm servisler durduruldu."));
                         }
@@ -268,18 +263,16 @@ namespace EdysServices
                     {
                         if (splt.Length > 1 && splt[1] == "all")
                         {
-                            bool b = true;
-
-                            EdysService.BackupReset = b;
-                            EdysService.MailSenderReset = b;
-                            EdysService.SmsSenderReset = b;
-                            EdysService.MailReceiverReset = b;
-                            EdysService.JConverterReset = b;
-                            EdysService.ImzaTakipReset = b;
-                            EdysService.ImzaControllerReset = b;
-                            EdysService.LiquidationReset = b;
-                            EdysService.IndexReset = b;
-                            EdysService.FaxReset = b;
+                            EdysService.BackupReset = true;
+                            EdysService.MailSenderReset = true;
+                            EdysService.SmsSenderReset = true;
+                            EdysService.MailReceiverReset = true;
+                            EdysService.JConverterReset = true;
+                            EdysService.ImzaTakipReset = true;
+                            EdysService.ImzaControllerReset = true;
+                            EdysService.LiquidationReset = true;
+                            EdysService.IndexReset = true;
+                            EdysService.FaxReset = true;
 
                             sendMessage(tcpClient.GetStream(), new xRecvPackage(true, "Tüm servisler yeniden başlatıldı."));
                         }
@@ -369,7 +362,7 @@ namespace EdysServices
             int nextchar = 0;
             List<byte> _bytesS = new List<byte>();
 
-            while ((nextchar = networkStream.ReadByte()) != (int)'#' && nextchar != -1)
+            while ((nextchar = networkStream.ReadByte()) != '#' && nextchar != -1)
             {
                 _bytesS.Add((byte)nextchar);
             }
